@@ -1,0 +1,16 @@
+// Stand-in for the two Boo runtime helpers that the decompiled scripts call.
+using System;
+
+namespace Boo.Lang.Runtime
+{
+    public static class RuntimeServices
+    {
+        /// <summary>Joins a string with any value, as Boo's + does.</summary>
+        public static string op_Addition(string lhs, string rhs) => lhs + rhs;
+        public static string op_Addition(string lhs, object rhs) => lhs + Convert.ToString(rhs, System.Globalization.CultureInfo.InvariantCulture);
+        public static string op_Addition(object lhs, string rhs) => Convert.ToString(lhs, System.Globalization.CultureInfo.InvariantCulture) + rhs;
+
+        /// <summary>Any boxed number, a float too, as an int.</summary>
+        public static int UnboxInt32(object value) => ((IConvertible)value).ToInt32(null);
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>One run of the player as a fresh process with its own prefs file: the commands are
+    /// typed in, then what it printed and what it saved are read.</summary>
+    public sealed class PlayerRun
+    {
+        public string Output { get; }
+        readonly Dictionary<string, int> prefs = new Dictionary<string, int>();
+
+        PlayerRun(string output, string prefsFile)
+        {
+            Output = output;
+            foreach (string line in File.ReadAllLines(prefsFile))
+            {
+                string[] kv = line.Split('=');
+                prefs[kv[0]] = int.Parse(kv[1]);
+            }
+        }
+
+        /// <summary>Starts the player with the saved keys given as "Kyt11=3" and types the commands.</summary>
+        public static PlayerRun Start(string savedKeys, params string[] commands)
+        {
+            string prefsFile = Path.GetTempFileName();
+            File.WriteAllText(prefsFile, savedKeys.Replace(' ', '\n'));
+            string player = Path.Combine(AppContext.BaseDirectory, "player.dll");
+            var info = new ProcessStartInfo("dotnet", "exec \"" + player + "\" \"" + prefsFile + "\"")
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                UseShellExecute = false,
+            };
+            using Process p = Process.Start(info);
+            var output = p.StandardOutput.ReadToEndAsync();
+            foreach (string c in commands) p.StandardInput.WriteLine(c);
+            p.StandardInput.Close();
+            Assert.True(p.WaitForExit(300000), "the player did not end");
+            var run = new PlayerRun(output.Result, prefsFile);
+            File.Delete(prefsFile);
+            Assert.DoesNotContain("error:", run.Output);
+            return run;
+        }
+
+        /// <summary>A saved key, 0 when it was never written.</summary>
+        public int Kyt(int n) => prefs.TryGetValue("Kyt" + n, out int v) ? v : 0;
+
+        /// <summary>What each show printed, in order.</summary>
+        public IList<string> Screens => Output.Split("screen of scene ").Skip(1).ToList();
+
+        public string LastScreen => Screens.Last();
+
+        /// <summary>The scene that the last show was printed in.</summary>
+        public int Loaded() => int.Parse(LastScreen.Substring(0, LastScreen.IndexOf(':')));
+
+        /// <summary>The value after "name: " in the last island readout.</summary>
+        public string Read(string name) => Read(LastScreen, name);
+
+        public static string Read(string screen, string name)
+        {
+            int i = screen.IndexOf("  " + name + ": ", StringComparison.Ordinal);
+            Assert.True(i >= 0, name + " is not in the readout");
+            int start = i + name.Length + 4;
+            int end = screen.IndexOf('\n', start);
+            return screen.Substring(start, end - start).Trim();
+        }
+    }
+}
