@@ -65,15 +65,43 @@ namespace Player
                 UILabel label = t.GetComponent<UILabel>();
                 if (label != null && label.text.Length > 0) Console.WriteLine("  label " + Text(label.text));
                 UITexture tex = t.GetComponent<UITexture>();
+                Vector3 p = Anchor.InverseTransformPoint(t.position);
                 if (tex != null)
-                    Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  texture {0} {1:F0}x{2:F0}",
-                        tex.mainTexture?.name, tex.width * Math.Abs(t.lossyScale.x), tex.height * Math.Abs(t.lossyScale.y)));
+                    Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  texture {0} {1:F0}x{2:F0} at ({3:F0}, {4:F0})",
+                        tex.mainTexture?.name, tex.width * Math.Abs(t.lossyScale.x), tex.height * Math.Abs(t.lossyScale.y), p.x, p.y));
             }
             foreach (Transform c in Enumerable.Range(0, t.childCount).Select(t.GetChild).ToArray()) Widgets(c);
         }
 
+        static string F(float f) => f.ToString("F1", CultureInfo.InvariantCulture);
+
+        static void Line(string name, object value) => Console.WriteLine("  " + name + ": " + value);
+
+        /// <summary>The flight and mission readout of an island, one "name: value" a line.</summary>
         static void Readout()
         {
+            Line("position", stt.heliPos);
+            Line("heading", F(stt.heliRot));
+            Line("ghd", F(stt.ghd));
+            Line("speed", F(stt.heliHiz) + " km/h, climb " + F(stt.dikHiz) + " m/s");
+            Line("rotor", Helikopter.anaPerHizi.ToString("F3", CultureInfo.InvariantCulture));
+            Line("durum", stt.durum);
+            Line("health", F(stt.canDegeri));
+            Line("targets", stt.canliHedef + "/" + stt.toplamHedef);
+            Line("target", stt.hedefPos + " at " + F(Vector3.Distance(stt.hedefPos, stt.heliPos)));
+            Line("ammo", stt.mermiSayisi + " bullets, " + stt.roketSayisi + " rockets");
+            Line("weapon", stt.slhMod == 2 ? "rockets" : "gun");
+            Line("camera", string.Join(", ", new[] { "CamDis", "CamCpt", "CamDurbun" }.Select(GameObject.Find)
+                .Where(g => g != null && g.camera.enabled).Select(g => g.name + (g.name == "CamDis"
+                    ? " (distance " + F(KamKontDis.distance) + ", height " + F(KamKontDis.height) + ")"
+                    : g.name == "CamDurbun" ? " (field of view " + F(g.camera.fieldOfView) + ")" : string.Empty))));
+            Line("mode", "oyunModu " + stt.oyunModu + ", ekranNo " + stt.ekranNo + ", otoMod " + stt.otoMod + ", oyunNo " + stt.oyunNo);
+            GameObject radar = GameObject.Find("Radar"), sea = GameObject.Find("Deniz");
+            Line("effects", "tail light " + F(GameObject.Find("KuyrukLambasi")?.light.intensity ?? 0) +
+                ", radar " + (radar ? F(radar.transform.eulerAngles.y) : "-") +
+                ", sea at " + (sea ? F(sea.transform.position.x) + " " + F(sea.transform.position.z) : "-") +
+                ", explosions " + Engine.Objects.Count(g => g.activeInHierarchy && g.GetComponent<TimedObjectDestructor>() != null) +
+                ", fps " + GameObject.Find("FPS")?.guiText.text);
         }
     }
 }

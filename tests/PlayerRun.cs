@@ -49,6 +49,20 @@ namespace Tests
             return run;
         }
 
+        /// <summary>The commands that open a level from the menu's level grid, then the given ones.</summary>
+        public static string[] Play(int level, params string[] then) =>
+            new[] { "click 102", "click " + (50 + (level + 9) / 10), "click " + level }.Concat(then).ToArray();
+
+        /// <summary>A number in the readout: the first one after "name: ".</summary>
+        public float Number(string name) => Number(LastScreen, name);
+
+        public static float Number(string screen, string name) =>
+            float.Parse(Read(screen, name).Split(' ', ',')[0].Trim('(', ','), System.Globalization.CultureInfo.InvariantCulture);
+
+        /// <summary>The x, y and z of a position in the readout.</summary>
+        public static float[] Position(string screen, string name) =>
+            Read(screen, name).Split(')')[0].Trim('(').Split(", ").Select(v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+
         /// <summary>A saved key, 0 when it was never written.</summary>
         public int Kyt(int n) => prefs.TryGetValue("Kyt" + n, out int v) ? v : 0;
 

@@ -97,6 +97,7 @@ namespace UnityEngine
             c.go = this;
             components.Add(c);
             if (c is MonoBehaviour mb) Engine.Register(mb);
+            else Physics.Register(c);
         }
 
         public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
