@@ -236,9 +236,9 @@ namespace Player
             silah.merCarpmasi = Blast("MermiCarpmasi", 1);
             silah.ac = new AudioClip("basla");
 
-            GameObject terorist = Building("terorist", new Vector3(1, 2, 1), Vector3.zero);
-            GameObject tgun = Child(terorist, "Silah", typeof(ParticleSystem), typeof(TeroristVeAtesi));
-            tgun.transform.localPosition = new Vector3(0, 0.5f, 0.3f);
+            GameObject terorist = Prefab("terorist");
+            GameObject tgun = Child(terorist, "Terorist", typeof(ParticleSystem), typeof(TeroristVeAtesi));
+            Box(tgun, new Vector3(1, 2, 1), Vector3.zero);
             tgun.GetComponent<ParticleSystem>().startSpeed = 800;
             TeroristVeAtesi ates = tgun.GetComponent<TeroristVeAtesi>();
             ates.namAleviA = Child(tgun, "NamAleviA", typeof(ParticleEmitter));

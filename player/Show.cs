@@ -88,7 +88,7 @@ namespace Player
             Line("durum", stt.durum);
             Line("health", F(stt.canDegeri));
             Line("targets", stt.canliHedef + "/" + stt.toplamHedef);
-            Line("target", stt.hedefPos + " at " + F(Vector3.Distance(stt.hedefPos, stt.heliPos)));
+            Line("target", stt.hedefPos + " at " + F(Vector3.Distance(stt.hedefPos, stt.heliPos)) + ", angle " + F(stt.hedefAci));
             Line("ammo", stt.mermiSayisi + " bullets, " + stt.roketSayisi + " rockets");
             Line("weapon", stt.slhMod == 2 ? "rockets" : "gun");
             Line("camera", string.Join(", ", new[] { "CamDis", "CamCpt", "CamDurbun" }.Select(GameObject.Find)

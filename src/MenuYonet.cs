@@ -1193,6 +1193,7 @@ public partial class MenuYonet : MonoBehaviour
             Invoke("bannerYenileGizle", 0.5f);
             blmNo++;
             kaydet(10, blmNo);
+            stt.adaNo = (blmNo + 9) / 10;
             // The loading image needs mn6, the level-complete menu, to exist already.
             if (blmNo == 11 || blmNo == 21)
                 loadingEkraniOlustur();

@@ -161,5 +161,14 @@ namespace Tests
             Assert.Contains(FormattableString.Invariant($"sea at {p[0]:F1} {p[2]:F1}"), Read(s[3], "effects"));
             Assert.Contains("label \"0\"", s[0]);
         }
+    
+        [Fact]
+        public void G19_ExplosionsRemoveThemselves()
+        {
+            var run = Start("Kyt41=1 Kyt11=5 Kyt105=1 Kyt155=2 Kyt25=3453 Kyt26=3728 Kyt27=8 Kyt28=300",
+                Play(5, "click 81", "hold 82 20", "show", "frames 200", "show"));
+            Assert.Contains("explosions 2,", Read(run.Screens[0], "effects"));
+            Assert.Contains("explosions 0,", Read(run.Screens[1], "effects"));
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -16,7 +17,7 @@ namespace Tests
         public string Output { get; }
         readonly Dictionary<string, int> prefs = new Dictionary<string, int>();
 
-        PlayerRun(string output, string prefsFile)
+        internal PlayerRun(string output, string prefsFile)
         {
             Output = output;
             foreach (string line in File.ReadAllLines(prefsFile))
@@ -29,24 +30,9 @@ namespace Tests
         /// <summary>Starts the player with the saved keys given as "Kyt11=3" and types the commands.</summary>
         public static PlayerRun Start(string savedKeys, params string[] commands)
         {
-            string prefsFile = Path.GetTempFileName();
-            File.WriteAllText(prefsFile, savedKeys.Replace(' ', '\n'));
-            string player = Path.Combine(AppContext.BaseDirectory, "player.dll");
-            var info = new ProcessStartInfo("dotnet", "exec \"" + player + "\" \"" + prefsFile + "\"")
-            {
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                UseShellExecute = false,
-            };
-            using Process p = Process.Start(info);
-            var output = p.StandardOutput.ReadToEndAsync();
-            foreach (string c in commands) p.StandardInput.WriteLine(c);
-            p.StandardInput.Close();
-            Assert.True(p.WaitForExit(300000), "the player did not end");
-            var run = new PlayerRun(output.Result, prefsFile);
-            File.Delete(prefsFile);
-            Assert.DoesNotContain("error:", run.Output);
-            return run;
+            using var session = new Session(savedKeys);
+            session.Type(commands);
+            return session.End();
         }
 
         /// <summary>The commands that open a level from the menu's level grid, then the given ones.</summary>
@@ -84,6 +70,75 @@ namespace Tests
             int start = i + name.Length + 4;
             int end = screen.IndexOf('\n', start);
             return screen.Substring(start, end - start).Trim();
+        }
+    }
+
+    /// <summary>A player process that is typed to while it runs, to play as a user who reads the
+    /// screen between moves.</summary>
+    public sealed class Session : IDisposable
+    {
+        readonly Process process;
+        readonly string prefsFile = Path.GetTempFileName();
+        readonly StringBuilder output = new StringBuilder();
+
+        /// <summary>What the last Do printed, ending with its show.</summary>
+        public string Last { get; private set; } = string.Empty;
+
+        public Session(string savedKeys)
+        {
+            File.WriteAllText(prefsFile, savedKeys.Replace(' ', '\n'));
+            string player = Path.Combine(AppContext.BaseDirectory, "player.dll");
+            process = Process.Start(new ProcessStartInfo("dotnet", "exec \"" + player + "\" \"" + prefsFile + "\"")
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                UseShellExecute = false,
+            });
+        }
+
+        public void Type(params string[] commands)
+        {
+            foreach (string c in commands) process.StandardInput.WriteLine(c);
+        }
+
+        /// <summary>Types the commands and a show, and reads up to the end of that show.</summary>
+        public string Do(params string[] commands)
+        {
+            Type(commands);
+            Type("show");
+            var text = new StringBuilder();
+            string line;
+            while ((line = process.StandardOutput.ReadLine()) != null)
+            {
+                text.AppendLine(line);
+                if (line.StartsWith("  sounds heard:")) break;
+            }
+            Assert.NotNull(line);
+            output.Append(text);
+            Last = text.ToString();
+            return Last;
+        }
+
+        public string Read(string name) => PlayerRun.Read(Last, name);
+        public float Number(string name) => PlayerRun.Number(Last, name);
+        public float[] Position(string name) => PlayerRun.Position(Last, name);
+
+        /// <summary>Quits and returns the whole run.</summary>
+        public PlayerRun End()
+        {
+            process.StandardInput.Close();
+            output.Append(process.StandardOutput.ReadToEnd());
+            Assert.True(process.WaitForExit(300000), "the player did not end");
+            var run = new PlayerRun(output.ToString(), prefsFile);
+            Assert.DoesNotContain("error:", run.Output);
+            return run;
+        }
+
+        public void Dispose()
+        {
+            if (!process.HasExited) process.Kill();
+            process.Dispose();
+            File.Delete(prefsFile);
         }
     }
 }
