@@ -44,16 +44,14 @@ public class UIPlaySound : MonoBehaviour
 
 public static class NGUITools
 {
-    /// <summary>How many sounds were loud enough to hear, and the last of them.</summary>
+    /// <summary>How many sounds were loud enough to hear.</summary>
     public static int Played { get; private set; }
-    public static string LastSound { get; private set; }
 
     /// <summary>A sound at volume 0.01 or less is not heard.</summary>
     public static AudioSource PlaySound(AudioClip clip, float volume, float pitch)
     {
         if (clip == null || volume <= 0.01f) return null;
         Played++;
-        LastSound = clip.name;
         return null;
     }
 }

@@ -49,12 +49,13 @@ namespace Tests
         }
 
         [Fact]
-        public void M3_StartForANewUserPlaysTheIsland1Intro()
+        public void M3_StartForANewUserPlaysTheIsland1IntroThenOpensTheIslands()
         {
-            var run = PlayerRun.Start("", "click 102", "show");
-            Assert.Contains("screen of scene 1", run.Output);
+            var run = PlayerRun.Start("", "click 102", "show", "frames 10000", "show");
+            Assert.Contains("ekranNo 20", PlayerRun.Read(run.Screens[0], "mode"));
             Assert.Equal(8, run.Kyt(10));
-            Assert.Equal(1, run.Kyt(9));
+            Assert.Equal(1, run.Kyt(41));
+            Assert.Contains("button 51 bRes1", run.LastScreen);
         }
 
         [Fact]
@@ -204,6 +205,7 @@ namespace Tests
             var run = PlayerRun.Start(keys, "click " + button, "show");
             Assert.Equal(level, run.Kyt(10));
             Assert.Equal(scene, run.Loaded());
+            Assert.Contains("ekranNo 20, otoMod ", PlayerRun.Read(run.LastScreen, "mode"));
         }
 
         [Fact]
@@ -212,6 +214,7 @@ namespace Tests
             var run = PlayerRun.Start("Kyt41=1", "click 102", "click 51", "click 33", "show");
             Assert.Equal(5, run.Kyt(10));
             Assert.Equal(1, run.Loaded());
+            Assert.Contains("Let's learn about the controls", run.LastScreen);
         }
     }
 }

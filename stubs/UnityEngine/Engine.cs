@@ -242,12 +242,10 @@ namespace UnityEngine
         public static bool GetKeyDown(string name) => down.Contains(name);
         public static bool GetKeyUp(string name) => up.Contains(name);
         public static bool GetKeyDown(KeyCode key) => GetKeyDown(Name(key));
-        public static bool GetKey(KeyCode key) => GetKey(Name(key));
 
         static string Name(KeyCode key) => key.ToString().ToLowerInvariant();
 
         public static Touch[] touches => touchList;
-        public static int touchCount => touchList.Length;
 
         /// <summary>The player presses a key (down this frame, held from now).</summary>
         public static void Press(string name)

@@ -25,9 +25,7 @@ namespace UnityEngine
 
         /// <summary>Clones a GameObject (or a component's GameObject) with all its children.</summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) =>
-            Cloner.Clone(original, true, position, rotation);
-
-        public static Object Instantiate(Object original) => Cloner.Clone(original, false, default, default);
+            Cloner.Clone(original, position, rotation);
 
         /// <summary>Destroyed at the end of the frame, children too.</summary>
         public static void Destroy(Object o) => Engine.Destroy(o);
@@ -63,8 +61,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get; }
-
-        public bool activeSelf => activeSelfFlag;
 
         public bool activeInHierarchy =>
             activeSelfFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
@@ -169,8 +165,6 @@ namespace UnityEngine
         public Component GetComponent(Type type) => go.GetComponent(type);
         public Component GetComponentInChildren(Type type) => go.GetComponentInChildren(type);
         public T GetComponentInChildren<T>() where T : Component => go.GetComponentInChildren<T>();
-        public void SendMessage(string methodName) => go.SendMessage(methodName);
-        public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
 
         public Rigidbody rigidbody => go.rigidbody;
         public Camera camera => go.camera;
@@ -310,7 +304,7 @@ namespace UnityEngine
     /// reference into the original's hierarchy pointed at the clone's counterpart.</summary>
     static class Cloner
     {
-        public static Object Clone(Object original, bool place, Vector3 position, Quaternion rotation)
+        public static Object Clone(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject src = original as GameObject ?? ((Component)original).gameObject;
             var map = new Dictionary<Object, Object>();
@@ -320,8 +314,8 @@ namespace UnityEngine
                     CopyFields(from, (Component)pair.Value, map);
             Transform t = dst.transform;
             t.localScale = src.transform.localScale;
-            t.position = place ? position : src.transform.position;
-            t.rotation = place ? rotation : src.transform.rotation;
+            t.position = position;
+            t.rotation = rotation;
             dst.name = src.name + "(Clone)";
             if (dst.activeInHierarchy) Engine.AwakeTree(dst);
             return map[original];

@@ -53,14 +53,12 @@ namespace UnityEngine
         public Vector3 point;
         public float distance;
         public Collider collider;
-        public Transform transform => collider ? collider.transform : null;
     }
 
     public class Collision
     {
         public Vector3 relativeVelocity;
         public Collider collider;
-        public GameObject gameObject => collider.gameObject;
     }
 
     /// <summary>Particles leave the transform along its forward at startSpeed and live
@@ -77,8 +75,6 @@ namespace UnityEngine
         {
             public Vector3 intersection;
         }
-
-        public int particleCount => particles.Count;
 
         public void Emit(int count)
         {
@@ -146,9 +142,6 @@ namespace UnityEngine
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) =>
             Raycast(origin, direction, out hit, float.PositiveInfinity, ~(1 << 2));
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) =>
-            Raycast(origin, direction, out hit, maxDistance, ~(1 << 2));
 
         /// <summary>The nearest collider on the layers of layerMask within maxDistance; a collider
         /// that holds the origin is skipped, and a miss leaves the hit as it was.</summary>
