@@ -41,6 +41,23 @@ namespace Tests
             Assert.Equal(0, run.Number("ghd"));
         }
 
+        [Theory]
+        [InlineData(4, 11, 1288.2f, 29f, 4301.5f)]
+        [InlineData(7, 5, 1288.2f, 29f, 4301.5f)]
+        [InlineData(12, 2, 3679.2f, 567.6f, 1617.5f)]
+        [InlineData(18, 5, 3679.2f, 567.6f, 1617.5f)]
+        [InlineData(19, 12, 3679.2f, 567.6f, 1617.5f)]
+        [InlineData(23, 3, 1592.2f, 32.5f, 5479.5f)]
+        [InlineData(29, 5, 1592.2f, 32.5f, 5479.5f)]
+        [InlineData(30, 12, 1592.2f, 32.5f, 5479.5f)]
+        public void G1_EachLevelHasItsMissionAndItsIslandsRunway(int level, int mission, float x, float y, float z)
+        {
+            var run = Start("Kyt41=1 Kyt11=" + level + " Kyt" + (100 + level) + "=1", Play(level, "frames 20", "show"));
+            Assert.Equal((level + 9) / 10, run.Loaded());
+            Assert.EndsWith("oyunNo " + mission, run.Read("mode"));
+            Assert.Equal(new[] { x, y, z }, Position(run.LastScreen, "position"));
+        }
+
         [Fact]
         public void G2_EngineClimbTurnPitchAndLanding()
         {
