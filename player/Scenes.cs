@@ -18,7 +18,7 @@ namespace Player
             }
         }
 
-        /// <summary>Layers: 0 buildings, 4 the sea, 5 the UI, 8 the ground, 9 the helicopter, 10 its
+        /// <summary>Layers: 0 the UI, buildings and terrorists, 4 the sea, 8 the ground, 9 the helicopter, 10 its
         /// bullets, rockets and explosions (SistemYonet keeps 10 from 9 and from 10).</summary>
         public const int GroundLayer = 8, Water = 4, Heli = 9, Shots = 10;
 
@@ -27,7 +27,7 @@ namespace Player
         /// <summary>The UI root, far below the islands so that no ray or body meets the widgets.</summary>
         static Transform NewAnchor()
         {
-            GameObject a = new GameObject("Anchor") { layer = 5 };
+            GameObject a = new GameObject("Anchor");
             a.transform.position = new Vector3(0, -100000, 0);
             prefabs = new GameObject("Prefabs");
             prefabs.SetActive(false);
@@ -36,7 +36,7 @@ namespace Player
 
         static GameObject Prefab(string name, params Type[] components)
         {
-            GameObject g = new GameObject(name) { layer = 5 };
+            GameObject g = new GameObject(name);
             g.transform.parent = prefabs.transform;
             foreach (Type t in components) g.AddComponent(t);
             return g;

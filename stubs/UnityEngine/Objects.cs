@@ -38,8 +38,6 @@ namespace UnityEngine
             GameObject g = o as GameObject ?? (o as Component)?.gameObject;
             if (g != null) g.transform.root.gameObject.keptOnLoad = true;
         }
-
-        public override string ToString() => name + " (" + GetType().Name + ")";
     }
 
     public sealed class GameObject : Object
