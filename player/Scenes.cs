@@ -120,7 +120,7 @@ namespace Player
         {
             GameObject g = Prefab(name);
             g.layer = layer;
-            if (size.sqrMagnitude > 0) Box(g, size, center);
+            Box(g, size, center);
             return g;
         }
 
@@ -252,11 +252,11 @@ namespace Player
             birimler.hangar = Building("hangar", new Vector3(20, 8, 25), new Vector3(0, 2, 0));
             birimler.kulube = Building("kulube", new Vector3(4, 3, 4), Vector3.zero);
             birimler.heliPark = Building("heliPark", new Vector3(15, 0.2f, 15), new Vector3(0, -0.1f, 0), GroundLayer);
-            birimler.jeep = Building("jeep", Vector3.zero, Vector3.zero);
-            birimler.koseDirek = Building("koseDirek", Vector3.zero, Vector3.zero);
-            birimler.duvar = Building("duvar", Vector3.zero, Vector3.zero);
-            birimler.direk = Building("direk", Vector3.zero, Vector3.zero);
-            birimler.cit = Building("cit", Vector3.zero, Vector3.zero);
+            birimler.jeep = Prefab("jeep");
+            birimler.koseDirek = Prefab("koseDirek");
+            birimler.duvar = Prefab("duvar");
+            birimler.direk = Prefab("direk");
+            birimler.cit = Prefab("cit");
             birimler.pist = Building("pist", new Vector3(12, 0.2f, 40), new Vector3(0, -0.1f, 0), GroundLayer);
             birimler.zemin = Building("zemin", new Vector3(12.97f, 0.2f, 17.42f), new Vector3(0, -0.1f, 0), GroundLayer);
             birimler.gemi = Building("gemi", new Vector3(150, 5, 150), Vector3.zero, GroundLayer);
