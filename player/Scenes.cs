@@ -59,11 +59,12 @@ namespace Player
             Box(g, max - min, Vector3.zero);
         }
 
-        static GameObject Child(GameObject parent, string name, params Type[] components)
+        /// <summary>A child at the given local position.</summary>
+        static GameObject Child(GameObject parent, string name, Vector3 at, params Type[] components)
         {
             GameObject g = new GameObject(name) { layer = parent.layer };
             g.transform.parent = parent.transform;
-            g.transform.localPosition = Vector3.zero;
+            g.transform.localPosition = at;
             foreach (Type t in components) g.AddComponent(t);
             return g;
         }
@@ -78,8 +79,8 @@ namespace Player
             GameObject b = Prefab(script == typeof(ButtonClick) ? "butClc" : "butPrs", script, typeof(BoxCollider),
                 typeof(UIButton), typeof(UIPlaySound), typeof(Animation));
             b.GetComponent<UIPlaySound>().audioClip = new AudioClip("click");
-            Child(b, "Texture", typeof(UITexture));
-            Child(b, "Label", typeof(UILabel));
+            Child(b, "Texture", Vector3.zero, typeof(UITexture));
+            Child(b, "Label", Vector3.zero, typeof(UILabel));
             return b.transform;
         }
 
@@ -129,21 +130,15 @@ namespace Player
         static void Island(int ada)
         {
             Transform anchor = NewAnchor();
-            GameObject ui(string name, Vector3 at, params Type[] components)
-            {
-                GameObject g = Child(anchor.gameObject, name, components);
-                g.transform.localPosition = at;
-                return g;
-            }
-            UITexture perde = ui("Perde", Vector3.zero, typeof(UITexture)).GetComponent<UITexture>();
+            UITexture perde = Child(anchor.gameObject, "Perde", Vector3.zero, typeof(UITexture)).GetComponent<UITexture>();
             perde.width = 1280;
             perde.height = 800;
             perde.mainTexture = new Texture2D("Perde");
-            GameObject analog = ui("AnalogGos", new Vector3(0, -250, 0), typeof(UITexture));
+            GameObject analog = Child(anchor.gameObject, "AnalogGos", new Vector3(0, -250, 0), typeof(UITexture));
             analog.GetComponent<UITexture>().mainTexture = new Texture2D("AnalogGos");
-            ui("Pusula", new Vector3(0, 200, 0), typeof(UITexture)).GetComponent<UITexture>().mainTexture = new Texture2D("Pusula");
-            GameObject mesafe = ui("HedefMesafesi", new Vector3(0, 240, 0), typeof(HedefMesafesi));
-            Child(mesafe, "Label", typeof(UILabel));
+            Child(anchor.gameObject, "Pusula", new Vector3(0, 200, 0), typeof(UITexture)).GetComponent<UITexture>().mainTexture = new Texture2D("Pusula");
+            GameObject mesafe = Child(anchor.gameObject, "HedefMesafesi", new Vector3(0, 240, 0), typeof(HedefMesafesi));
+            Child(mesafe, "Label", Vector3.zero, typeof(UILabel));
 
             SistemYonet sistem = new GameObject("SistemYonet").AddComponent<SistemYonet>();
             Helikopter helikopter = new GameObject("Helikopter").AddComponent<Helikopter>();
@@ -158,41 +153,35 @@ namespace Player
             Box(heli, new Vector3(3, 2, 6), Vector3.zero);
             heli.AddComponent<AudioSource>();
             heli.AddComponent<HeliKiriciIndi>();
-            GameObject Part(GameObject parent, string name, Vector3 at, params Type[] components)
-            {
-                GameObject g = Child(parent, name, components);
-                g.transform.localPosition = at;
-                return g;
-            }
             GameObject kaza = Blast("KazaPatlama", 3);
-            GameObject anaPer = Part(heli, "AnaPervane", new Vector3(0, 1.6f, 0), typeof(KazaOldu));
+            GameObject anaPer = Child(heli, "AnaPervane", new Vector3(0, 1.6f, 0), typeof(KazaOldu));
             Box(anaPer, new Vector3(10, 0.2f, 10), Vector3.zero, true);
             anaPer.GetComponent<KazaOldu>().aksam = 1;
-            GameObject kuyPer = Part(heli, "KuyrukPervanesi", new Vector3(0.4f, 0.8f, -5.6f), typeof(KazaOldu));
+            GameObject kuyPer = Child(heli, "KuyrukPervanesi", new Vector3(0.4f, 0.8f, -5.6f), typeof(KazaOldu));
             Box(kuyPer, new Vector3(0.3f, 1.6f, 1.6f), Vector3.zero, true);
             kuyPer.GetComponent<KazaOldu>().aksam = 2;
             anaPer.GetComponent<KazaOldu>().patlama = kuyPer.GetComponent<KazaOldu>().patlama = kaza;
-            GameObject gun = Part(heli, "Silah", new Vector3(0, -0.8f, 2.5f));
-            GameObject mermi = Part(gun, "MermiAlevi", Vector3.zero, typeof(ParticleSystem), typeof(AudioSource), typeof(CarpHelMermisi));
+            GameObject gun = Child(heli, "Silah", new Vector3(0, -0.8f, 2.5f));
+            GameObject mermi = Child(gun, "MermiAlevi", Vector3.zero, typeof(ParticleSystem), typeof(AudioSource), typeof(CarpHelMermisi));
             mermi.layer = Shots;
             mermi.GetComponent<ParticleSystem>().startSpeed = 800;
             mermi.GetComponent<ParticleSystem>().startLifetime = 3;
             mermi.GetComponent<CarpHelMermisi>().patlama = Blast("MermiPatlama", 1);
-            Part(gun, "NamluAlevi", Vector3.zero, typeof(ParticleEmitter));
-            GameObject durbun = Part(gun, "CamDurbun", Vector3.zero, typeof(Camera));
+            Child(gun, "NamluAlevi", Vector3.zero, typeof(ParticleEmitter));
+            GameObject durbun = Child(gun, "CamDurbun", Vector3.zero, typeof(Camera));
             durbun.GetComponent<Camera>().enabled = false;
-            GameObject mask = Part(durbun, "DurbunMask", new Vector3(0, 0, 1));
+            GameObject mask = Child(durbun, "DurbunMask", new Vector3(0, 0, 1));
             mask.SetActive(false);
-            Part(heli, "CamCpt", new Vector3(0, 0.064f, 2.08f), typeof(Camera), typeof(KamKontCpit));
-            Part(heli, "KuyrukLambasi", new Vector3(0, 1, -6), typeof(Light), typeof(KuyLmb));
+            Child(heli, "CamCpt", new Vector3(0, 0.064f, 2.08f), typeof(Camera), typeof(KamKontCpit));
+            Child(heli, "KuyrukLambasi", new Vector3(0, 1, -6), typeof(Light), typeof(KuyLmb));
             CockpitGostergeleri gauges = heli.AddComponent<CockpitGostergeleri>();
-            gauges.gyro = Part(analog, "gyro", Vector3.zero);
-            gauges.hizIbre = Part(analog, "hizIbre", new Vector3(-200, 0, 0));
-            gauges.dikeyHizIbre = Part(analog, "dikeyHizIbre", new Vector3(-100, 0, 0));
-            gauges.rpmIbre = Part(analog, "rpmIbre", new Vector3(100, 0, 0));
-            gauges.altIbre1 = Part(analog, "altIbre1", new Vector3(200, 0, 0));
-            gauges.altIbre2 = Part(analog, "altIbre2", new Vector3(200, 0, 0));
-            gauges.pusula = Part(analog, "pusula", new Vector3(300, 0, 0));
+            gauges.gyro = Child(analog, "gyro", Vector3.zero);
+            gauges.hizIbre = Child(analog, "hizIbre", new Vector3(-200, 0, 0));
+            gauges.dikeyHizIbre = Child(analog, "dikeyHizIbre", new Vector3(-100, 0, 0));
+            gauges.rpmIbre = Child(analog, "rpmIbre", new Vector3(100, 0, 0));
+            gauges.altIbre1 = Child(analog, "altIbre1", new Vector3(200, 0, 0));
+            gauges.altIbre2 = Child(analog, "altIbre2", new Vector3(200, 0, 0));
+            gauges.pusula = Child(analog, "pusula", new Vector3(300, 0, 0));
             GameObject camDis = new GameObject("CamDis");
             camDis.AddComponent<Camera>();
             camDis.AddComponent<KamKontDis>();
@@ -210,7 +199,7 @@ namespace Player
             sea.AddComponent<DenizeDustu>();
             SuScript su = sea.AddComponent<SuScript>();
             su.heli = heli;
-            su.mavi = Child(sea, "Mavi").transform;
+            su.mavi = Child(sea, "Mavi", Vector3.zero).transform;
             GameObject fps = new GameObject("FPS");
             fps.AddComponent<GUIText>();
             fps.AddComponent<FPSCounter>();
@@ -237,17 +226,17 @@ namespace Player
             silah.ac = new AudioClip("basla");
 
             GameObject terorist = Prefab("terorist");
-            GameObject tgun = Child(terorist, "Terorist", typeof(ParticleSystem), typeof(TeroristVeAtesi));
+            GameObject tgun = Child(terorist, "Terorist", Vector3.zero, typeof(ParticleSystem), typeof(TeroristVeAtesi));
             Box(tgun, new Vector3(1, 2, 1), Vector3.zero);
             tgun.GetComponent<ParticleSystem>().startSpeed = 800;
             TeroristVeAtesi ates = tgun.GetComponent<TeroristVeAtesi>();
-            ates.namAleviA = Child(tgun, "NamAleviA", typeof(ParticleEmitter));
-            ates.namAleviB = Child(tgun, "NamAleviB", typeof(ParticleEmitter));
+            ates.namAleviA = Child(tgun, "NamAleviA", Vector3.zero, typeof(ParticleEmitter));
+            ates.namAleviB = Child(tgun, "NamAleviB", Vector3.zero, typeof(ParticleEmitter));
             hedef.terorist = terorist;
             hedef.yarali = Prefab("yarali");
 
             birimler.kule = Building("kule", new Vector3(8, 20, 8), new Vector3(0, 10, 0));
-            Child(birimler.kule, "Radar", typeof(RadarDondurme)).transform.localPosition = new Vector3(0, 21, 0);
+            Child(birimler.kule, "Radar", new Vector3(0, 21, 0), typeof(RadarDondurme));
             birimler.bina = Building("bina", new Vector3(10, 6, 10), new Vector3(0, 1, 0));
             birimler.hangar = Building("hangar", new Vector3(20, 8, 25), new Vector3(0, 2, 0));
             birimler.kulube = Building("kulube", new Vector3(4, 3, 4), Vector3.zero);

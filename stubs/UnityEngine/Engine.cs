@@ -103,19 +103,17 @@ namespace UnityEngine
 
         static bool Runs(MonoBehaviour b) => !b.destroyed && b.enabledFlag && b.go.activeInHierarchy;
 
-        static void Each(string message, bool startedOnly = true)
+        static void Each(string message)
         {
             foreach (MonoBehaviour b in behaviours.ToArray())
-                if (Runs(b) && (b.started || !startedOnly)) Call(b, message, null);
+                if (Runs(b) && b.started) Call(b, message, null);
         }
 
         /// <summary>One frame of 0.02 s: FixedUpdate, the physics step, Start for behaviours not yet
         /// started, Update, due Invoke calls, LateUpdate, OnGUI, destroys, then a scene load.</summary>
         public static void Frame()
         {
-            Time.frameCount++;
             Time.now += Time.fixedDeltaTime;
-            Time.real += Time.fixedDeltaTime;
             Each("FixedUpdate");
             Physics.Step(Time.fixedDeltaTime);
             foreach (MonoBehaviour b in behaviours.ToArray())
@@ -203,21 +201,20 @@ namespace UnityEngine
             toDestroy.Clear();
             Physics.Reset();
             Application.loadedLevel = i;
-            if (Scenes.TryGetValue(i, out Action build)) build();
-            else Out.WriteLine("scene " + i + " is not built");
+            Scenes[i]();
         }
     }
 
     public static class Time
     {
-        internal static double now, real;
+        /// <summary>Simulated seconds; scene loads do not reset them.</summary>
+        internal static double now;
         public const float fixedDeltaTime = 0.02f;
 
         public static float deltaTime => fixedDeltaTime;
         public static float time => (float)now;
-        public static float realtimeSinceStartup => (float)real;
+        public static float realtimeSinceStartup => (float)now;
         public static float timeScale => 1f;
-        public static int frameCount { get; internal set; }
     }
 
     public enum KeyCode { None, Escape }
