@@ -1,5 +1,4 @@
-// Stand-in for the AdMob plug-in: there is no ad network; it keeps and prints what it is asked.
-using System.Collections.Generic;
+// Stand-in for the AdMob plug-in: there is no ad network; it prints what it is asked.
 using UnityEngine;
 
 public class AdmobAd
@@ -10,16 +9,9 @@ public class AdmobAd
 
     static AdmobAd instance;
 
-    /// <summary>Every call made, in order.</summary>
-    public readonly List<string> Asked = new List<string>();
-
     public static AdmobAd Instance() => instance ??= new AdmobAd();
 
-    void Ask(string what)
-    {
-        Asked.Add(what);
-        Engine.Out.WriteLine("ad: " + what);
-    }
+    void Ask(string what) => Engine.Out.WriteLine("ad: " + what);
 
     public void LoadBannerAd(BannerAdType type, AdLayout layout, bool show) => Ask("load banner " + type + " " + layout);
     public void ShowBannerAd() => Ask("show banner");

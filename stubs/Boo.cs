@@ -1,4 +1,4 @@
-// Stand-in for the two Boo runtime helpers that the decompiled scripts call.
+// Stand-in for the Boo runtime's RuntimeServices: the two helpers that the game's scripts call.
 using System;
 
 namespace Boo.Lang.Runtime

@@ -1,5 +1,5 @@
-// Stand-in for the analytics and leaderboard plug-in: no network. It records and prints the
-// screens logged and keeps the best score sent for each level while the program runs.
+// Stand-in for the analytics and leaderboard plug-in: no network. It prints the screens logged
+// and keeps the best score sent for each level while the program runs.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -7,7 +7,6 @@ public class GoogleAnalytics : MonoBehaviour
 {
     public static GoogleAnalytics instance;
 
-    public readonly List<string> Screens = new List<string>();
     readonly SortedDictionary<int, int> best = new SortedDictionary<int, int>();
 
     /// <summary>The first one lives on across scenes, as the plug-in's object does; later ones go.</summary>
@@ -22,11 +21,7 @@ public class GoogleAnalytics : MonoBehaviour
         DontDestroyOnLoad(gameObject);
     }
 
-    public void LogScreen(string title)
-    {
-        Screens.Add(title);
-        Engine.Out.WriteLine("analytics: screen " + title);
-    }
+    public void LogScreen(string title) => Engine.Out.WriteLine("analytics: screen " + title);
 
     /// <summary>1 sends a level's score (the best is kept); 2 prints that level's board.</summary>
     public void highScoreIslemleri(int islem, int level, int score)

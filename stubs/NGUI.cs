@@ -48,10 +48,8 @@ public static class NGUITools
     public static int Played { get; private set; }
 
     /// <summary>A sound at volume 0.01 or less is not heard.</summary>
-    public static AudioSource PlaySound(AudioClip clip, float volume, float pitch)
+    public static void PlaySound(AudioClip clip, float volume, float pitch)
     {
-        if (clip == null || volume <= 0.01f) return null;
-        Played++;
-        return null;
+        if (clip != null && volume > 0.01f) Played++;
     }
 }

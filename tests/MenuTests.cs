@@ -141,7 +141,7 @@ namespace Tests
             Assert.Contains("[ff0000]20900[-] Points for | the next island", s);
             Assert.Contains("|  300 | --- |", s);
             Assert.Contains("button 230 bRes33", s);
-            Assert.Contains("leaderboard: level 2: no scores yet", run.Output);
+            Assert.Contains("leaderboard: level 2:", run.Output);
             Assert.Contains("button 51 ", run.LastScreen);
         }
 

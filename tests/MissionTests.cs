@@ -60,12 +60,29 @@ namespace Tests
             return int.TryParse(m.Groups[1].Value, out int d) ? d : null;
         }
 
-        /// <summary>Lands beside the group, levels the gun and, target by target, turns until the gun's
-        /// line meets the target (or a box in front of it that stays put when the gun rises), then fires.</summary>
+        /// <summary>Turns with the yaw keys until the heading is within 10 degrees of the bearing
+        /// from the helicopter to (x, z), or away from it.</summary>
+        static void Face(Session s, float x, float z, bool away = false)
+        {
+            float[] p = s.Position("position");
+            float bearing = (float)(Math.Atan2(x - p[0], z - p[2]) * 180 / Math.PI) + (away ? 180 : 0);
+            for (int i = 0; i < 30; i++)
+            {
+                float turn = ((bearing - s.Number("heading")) % 360 + 540) % 360 - 180;
+                if (Math.Abs(turn) < 10) break;
+                s.Do("key " + (turn > 0 ? "right " : "left ") + Math.Clamp((int)(7 * Math.Sqrt(Math.Abs(turn))), 3, 40), "frames 60");
+            }
+        }
+
+        /// <summary>Lands beside the group, on its side toward the island's middle, levels the gun and,
+        /// target by target, turns until the gun's line meets the target (or a box in front of it that
+        /// stays put when the gun rises), then fires. A gunman who stands on another's box is above the
+        /// level gun's line, so the gun only rises toward him.</summary>
         static void Kill(Session s, bool rockets)
         {
             s.Do("key q 1", "frames 5");
-            for (int i = 0; i < 4 && HorizontalDistance(s) < 18; i++) s.Do("key a 45", "frames 100");
+            Face(s, 3500, 3500);
+            for (int i = 0; i < 8 && HorizontalDistance(s) < 18; i++) s.Do("key up 80", "frames 100");
             Land(s);
             s.Do("key s 100", "hold 83 120");
             if (rockets) s.Do("click 81");
@@ -75,7 +92,8 @@ namespace Tests
                 float a = Angle(s), d = HorizontalDistance(s);
                 float aim = Math.Max(0.4f, (float)(Math.Atan(0.35 / Math.Max(d, 1)) * 180 / Math.PI));
                 int? gun = GunDistance(s);
-                bool onTarget = Math.Abs(a) < 3 * aim && gun > d - 8 && gun < d + 3;
+                bool above = s.Position("target")[1] > s.Position("position")[1] - 0.8f;
+                bool onTarget = Math.Abs(a) < 3 * aim && gun > d - 8 && gun < d - 1;
                 bool blocked = Math.Abs(a) < 10 && gun < d - 8 && before != null && Math.Abs(gun.Value - before.Value) <= 1;
                 before = null;
                 if (onTarget || blocked) s.Do("hold 82 " + (rockets ? 50 : 10), "frames 20");
@@ -83,7 +101,7 @@ namespace Tests
                     s.Do("key " + (a > 0 ? "left " : "right ") + Math.Clamp((int)(7 * Math.Sqrt(Math.Abs(a))), 2, 40), "frames 40");
                 else
                 {
-                    s.Do(gun == null || gun > d ? "hold 84 2" : "hold 83 2");
+                    s.Do((gun == null || gun > d) && !above ? "hold 84 2" : "hold 83 2");
                     before = gun;
                 }
             }
@@ -228,14 +246,7 @@ namespace Tests
         public void G15_FallingIntoTheSeaEndsTheGameAndCountsAFailure()
         {
             using var s = Fly(1, "");
-            float[] p = s.Position("position");
-            float away = (float)(Math.Atan2(p[0] - 3500, p[2] - 3500) * 180 / Math.PI);
-            for (int i = 0; i < 30; i++)
-            {
-                float turn = ((away - s.Number("heading")) % 360 + 540) % 360 - 180;
-                if (Math.Abs(turn) < 10) break;
-                s.Do("key " + (turn > 0 ? "right " : "left ") + Math.Clamp((int)(7 * Math.Sqrt(Math.Abs(turn))), 3, 40), "frames 60");
-            }
+            Face(s, 3500, 3500, away: true);
             s.Do("key up 200", "frames 100");
             Land(s);
             Assert.Contains("oyunModu 6", s.Read("mode"));

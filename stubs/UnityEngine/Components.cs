@@ -22,21 +22,13 @@ namespace UnityEngine
         public bool mute;
         public float volume = 1;
         public float pitch = 1;
-        public AudioClip clip;
-        [NonSerialized] public int plays;
 
-        public void Play() => plays++;
+        public void Play() { }
     }
 
     public class Animation : Behaviour
     {
-        [NonSerialized] public int plays;
-
-        public bool Play()
-        {
-            plays++;
-            return true;
-        }
+        public void Play() { }
     }
 
     public class Light : Behaviour

@@ -217,7 +217,7 @@ namespace UnityEngine
         public static float timeScale => 1f;
     }
 
-    public enum KeyCode { None, Escape }
+    public enum KeyCode { Escape }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 

@@ -6,9 +6,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute { }
-
     public class Object
     {
         [NonSerialized] internal bool destroyed;
@@ -62,12 +59,6 @@ namespace UnityEngine
 
         public bool activeInHierarchy =>
             activeSelfFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-
-        public bool active
-        {
-            get => activeInHierarchy;
-            set => SetActive(value);
-        }
 
         public void SetActive(bool value)
         {
@@ -346,8 +337,8 @@ namespace UnityEngine
 
         static readonly Assembly stubs = typeof(Object).Assembly;
 
-        /// <summary>Copies what Unity would serialize: public fields and [SerializeField] ones of
-        /// the game's scripts, every field of the stand-ins, never a [NonSerialized] one.</summary>
+        /// <summary>Copies what Unity would serialize: public fields of the game's scripts, every
+        /// field of the stand-ins, never a [NonSerialized] one.</summary>
         static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
             if (from is Behaviour b) ((Behaviour)to).enabledFlag = b.enabledFlag;
@@ -357,7 +348,7 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsNotSerialized) continue;
-                    if (!own && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+                    if (!own && !f.IsPublic) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
                 }
             }

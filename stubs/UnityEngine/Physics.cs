@@ -27,7 +27,6 @@ namespace UnityEngine
 
     public class Collider : Component
     {
-        public bool enabled = true;
         public bool isTrigger;
     }
 
@@ -52,13 +51,11 @@ namespace UnityEngine
     {
         public Vector3 point;
         public float distance;
-        public Collider collider;
     }
 
     public class Collision
     {
         public Vector3 relativeVelocity;
-        public Collider collider;
     }
 
     /// <summary>Particles leave the transform along its forward at startSpeed and live
@@ -127,7 +124,6 @@ namespace UnityEngine
         }
 
         static bool Live(Component c) => !c.destroyed && c.gameObject.activeInHierarchy;
-        static bool Live(Collider c) => Live((Component)c) && c.enabled;
 
         /// <summary>The rigidbody that a collider moves with: on its object or above it.</summary>
         static Rigidbody Body(Collider c)
@@ -149,7 +145,7 @@ namespace UnityEngine
         {
             if (Cast(origin, direction, maxDistance, c => ((layerMask >> c.gameObject.layer) & 1) != 0, out BoxCollider c, out float d))
             {
-                hit = new RaycastHit { point = origin + direction.normalized * d, distance = d, collider = c };
+                hit = new RaycastHit { point = origin + direction.normalized * d, distance = d };
                 return true;
             }
             Unsafe.SkipInit(out hit);
@@ -255,8 +251,8 @@ namespace UnityEngine
                     if (contacts.Contains((a, o))) continue;
                     Rigidbody other = Body(o);
                     Vector3 rel = (other != null ? other.velocity : Vector3.zero) - before;
-                    Send(a, "OnCollisionEnter", new Collision { relativeVelocity = rel, collider = o });
-                    Send(o, "OnCollisionEnter", new Collision { relativeVelocity = -rel, collider = a });
+                    Send(a, "OnCollisionEnter", new Collision { relativeVelocity = rel });
+                    Send(o, "OnCollisionEnter", new Collision { relativeVelocity = -rel });
                 }
             }
             contacts = now;
