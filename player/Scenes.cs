@@ -188,10 +188,10 @@ namespace Player
 
             Vector3 us = ada == 1 ? new Vector3(1270, 28, 4260) : ada == 2 ? new Vector3(3661, 566.6f, 1576) : new Vector3(1574, 31.5f, 5438);
             float x0 = us.x - 100, x1 = us.x + 200, z0 = us.z - 100, z1 = us.z + 200;
-            Ground("AdaBati", new Vector3(600, -50, 600), new Vector3(x0, 60, 6400));
-            Ground("AdaDogu", new Vector3(x1, -50, 600), new Vector3(6400, 60, 6400));
-            Ground("AdaGuney", new Vector3(x0, -50, 600), new Vector3(x1, 60, z0));
-            Ground("AdaKuzey", new Vector3(x0, -50, z1), new Vector3(x1, 60, 6400));
+            Ground("AdaBati", new Vector3(700, -50, 700), new Vector3(x0, 60, 6300));
+            Ground("AdaDogu", new Vector3(x1, -50, 700), new Vector3(6300, 60, 6300));
+            Ground("AdaGuney", new Vector3(x0, -50, 700), new Vector3(x1, 60, z0));
+            Ground("AdaKuzey", new Vector3(x0, -50, z1), new Vector3(x1, 60, 6300));
             Ground("AdaUsZemini", new Vector3(x0, -50, z0), new Vector3(x1, us.y, z1));
             GameObject sea = new GameObject("Deniz") { layer = Water };
             sea.transform.position = new Vector3(3500, 0, 3500);

@@ -251,8 +251,6 @@ public partial class MenuYonet : MonoBehaviour
 
     public virtual void Update()
     {
-        if (Input.GetKeyDown(KeyCode.Escape))
-            geriButonGorevi();
         hedefBilgisi();
         if (mn3)
             gostergeGuncelle();
@@ -286,6 +284,8 @@ public partial class MenuYonet : MonoBehaviour
             if (ipucu != 0)
                 bilgiAnimasyonu();
         }
+        if (Input.GetKeyDown(KeyCode.Escape))
+            geriButonGorevi();
     }
 
     /// <summary>

@@ -27,9 +27,9 @@ public class zGostergeler : MonoBehaviour
         yuks = stt.ghd;
         if (stt.otoMod > 1) ny = stt.ucusYuksekligi; else ny = yuks;
         if (ny < 0) ny = 0;
-        // Overwrites the altitude value just computed, so the tape always shows speed in km/h (m/s
-        // times 3.6).
-        ny = stt.heliHiz * 3.6f;
+        // Overwrites the altitude value just computed, so the tape always shows the speed, which
+        // Helikopter already keeps in km/h.
+        ny = stt.heliHiz;
         gosterge(Screen.width-oX(54), -16, ny, "Km/h");
         // This else pair belongs to the inner if: not descending clears the warning, descending
         // above 100 holds it at twice inb.

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using Xunit;
 using static Tests.PlayerRun;
 
@@ -144,6 +145,13 @@ namespace Tests
             var leave = Start(Keys + " Kyt102=1", Play(2, "click 2", "click 71", "show"));
             Assert.Contains("button 51 ", leave.LastScreen);
             Assert.Equal(0, leave.Loaded());
+
+            var back = Start(Keys + " Kyt102=1", Play(2, "key x 1", "frames 300", "key escape 1", "key w 100", "show",
+                "key escape 1", "show", "click 2", "key escape 1", "touch 128 236 120", "frames 100", "show"));
+            Assert.Contains("oyunModu 2, ekranNo 12", back.Screens[0]);
+            Assert.Equal(0, Number(back.Screens[0], "ghd"));
+            Assert.Contains("oyunModu 1, ekranNo 11", back.Screens[1]);
+            Assert.True(Number(back.Screens[2], "ghd") > 3);
         }
 
         [Fact]
@@ -167,7 +175,8 @@ namespace Tests
         [Fact]
         public void G19_TailLightRadarSeaFpsAndDistanceLabel()
         {
-            var run = Start(Keys + " Kyt102=1", Play(2, "show", "key x 1", "frames 250", "show", "frames 7", "show", "key q 1", "show"));
+            var run = Start(Keys + " Kyt102=1", Play(2, "show", "key x 1", "frames 250", "show", "frames 7", "show", "key q 1", "show",
+                "key up 150", "show"));
             var s = run.Screens;
             Assert.Contains("tail light 0.0,", Read(s[0], "effects"));
             Assert.Contains("fps 50.00", Read(s[0], "effects"));
@@ -177,6 +186,9 @@ namespace Tests
             float[] p = Position(s[3], "position");
             Assert.Contains(FormattableString.Invariant($"sea at {p[0]:F1} {p[2]:F1}"), Read(s[3], "effects"));
             Assert.Contains("label \"0\"", s[0]);
+            float speed = Number(s[4], "speed");
+            int top = int.Parse(Regex.Match(s[4], @"gui label at \(\d+, \d+\): - (\d+)").Groups[1].Value);
+            Assert.InRange(top, speed + 19.9f, speed + 30.1f);
         }
     
         [Fact]

@@ -125,9 +125,13 @@ namespace Tests
         {
             using var s = Fly(2, "");
             Assert.Equal("11/11", s.Read("targets"));
-            float[] coast = s.Position("target");
-            Assert.Equal(25, coast[1]);
-            for (int i = 0; i < 10; i++) s.Do("key q 1", "frames 5");
+            for (int i = 0; i < 10; i++)
+            {
+                float[] coast = s.Position("target");
+                Assert.Equal(25, coast[1]);
+                Assert.True(coast[0] == 700 || coast[0] == 6300 || coast[2] == 700 || coast[2] == 6300, "off the island's edge: " + s.Read("target"));
+                s.Do("key q 1", "frames 5");
+            }
             Assert.Equal("1/11", s.Read("targets"));
             Visit(s, 1);
             var run = s.End();
