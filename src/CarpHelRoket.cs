@@ -21,9 +21,9 @@ public class CarpHelRoket : MonoBehaviour
         // d) reaches about 0.83 at d = 3 and nears 1 further out.
         if (mesafe > 3) transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(hitp - transform.position), 1 - 
            Mathf.Exp( -degisim * Vector3.Distance(transform.position, ilkPos) ) );
-        // Speed grows with distance flown and is multiplied by deltaTime; it is only reset while
-        // below 600.
-        if (rigidbody.velocity.magnitude < 600)  rigidbody.velocity = 60 * ( Mathf.Pow(mesafe,1.05f) + 16) * transform.forward * Time.deltaTime;
+        // Speed grows with distance flown and is scaled by the fixed physics step, so it does not
+        // change with the frame rate; it is only reset while below 600.
+        if (rigidbody.velocity.magnitude < 600)  rigidbody.velocity = 60 * ( Mathf.Pow(mesafe,1.05f) + 16) * transform.forward * Time.fixedDeltaTime;
     }
 
    void OnCollisionEnter(Collision collision)

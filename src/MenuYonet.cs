@@ -1981,11 +1981,10 @@ public partial class MenuYonet : MonoBehaviour
             float mp = oku(27) / (0.5f * (18 - stt.roketSayisi) + 0.1f * (800 - stt.mermiSayisi));
             if (!(mp <= 1f))
                 mp = 1f;
-            // Time measured against the value in slot 22. A negative difference falls back to the
-            // raw elapsed time. If gn comes out as 0, the division on the next line yields
-            // infinity, and the int cast of that is undefined.
+            // Time measured against the value in slot 22. A difference of 0 or less falls back to
+            // the raw elapsed time, so the division on the next line never divides by 0.
             gn = z - oku(22);
-            if (gn < 0)
+            if (gn <= 0)
                 gn = z;
             skor = (int) (oku(27) * oku(28) * mp / (3 * gn));
             if (oku(22) > 0)

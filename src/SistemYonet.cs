@@ -425,7 +425,7 @@ public bool silahHedefeYoneldi(){	Physics.Raycast(makinali.position, makinali.fo
 	}
  
 	public void gezincele(){
-		yon = Mathf.Abs(stt.donB + stt.gazB + stt.igrB) ;
+		yon = Mathf.Min(1, Mathf.Abs(stt.donB + stt.gazB + stt.igrB)) ;
 		dd = 0.05f + dd*yon;
 		obj.transform.position+= (0.2f+dd)*(new Vector3(stt.donB, stt.gazB,stt.igrB));
 		stt.hedefPos = obj.transform.position;}
@@ -727,8 +727,8 @@ public bool silahHedefeYoneldi(){	Physics.Raycast(makinali.position, makinali.fo
 	kaTaOb.transform.parent = obj.transform;
 	kaTaOb.transform.localPosition = new Vector3(0,6,0);}else{
 	camHedefMod = 1;
-	kaTaOb.transform.parent = heli;}
-	kaTaOb.transform.localPosition = new Vector3(0,0,0);
+	kaTaOb.transform.parent = heli;
+	kaTaOb.transform.localPosition = new Vector3(0,0,0);}
 	}
 
 	public void objSec(){
