@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -67,7 +66,7 @@ public class BolumMap : MonoBehaviour
 		}
 		else
 		{
-			str = RuntimeServices.op_Addition("Giriş - Geçilen Bl: ", oku(11));
+			str = "Giriş - Geçilen Bl: " + oku(11);
 		}
 		if ((bool)GoogleAnalytics.instance)
 		{
@@ -522,7 +521,7 @@ public class BolumMap : MonoBehaviour
 			Quaternion rotation = obj.rotation;
 			rotation.z = 0.1f;
 			obj.rotation = rotation;
-			((UILabel)obj.GetComponentInChildren(typeof(UILabel))).text = RuntimeServices.op_Addition(oku(51 + b).ToString("### ###"), " Points");
+			((UILabel)obj.GetComponentInChildren(typeof(UILabel))).text = oku(51 + b).ToString("### ###") + " Points";
 			int num = -150;
 			Vector3 vector = ((UILabel)obj.GetComponentInChildren(typeof(UILabel))).transform.localPosition;
 			vector.y = num;
@@ -744,13 +743,13 @@ public class BolumMap : MonoBehaviour
 	/// </summary>
 	public virtual void bolumYaz(int b, int x, int y, string s)
 	{
-		str = RuntimeServices.op_Addition(s, "\n");
+		str = s + "\n";
 		int num = b;
 		for (; num < b + 10; num++)
 		{
-			str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(RuntimeServices.op_Addition(" ", num.ToString("00")), ":\n"));
+			str = str + " " + num.ToString("00") + ":\n";
 		}
-		str = RuntimeServices.op_Addition(str, "[0000ff]Tot:\n________________\n[000000]");
+		str = str + "[0000ff]Tot:\n________________\n[000000]";
 		int num2 = oku(50);
 		int num3 = (b + 10 - 1) / 10;
 		int num4 = oku(60 + num3);
@@ -762,30 +761,30 @@ public class BolumMap : MonoBehaviour
 			{
 				if (num3 == 3)
 				{
-					str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(RuntimeServices.op_Addition("You need\n[ff0000]", nn - num4), "[-] Points to\ncomplete the island"));
+					str = str + "You need\n[ff0000]" + (nn - num4) + "[-] Points to\ncomplete the island";
 				}
 				else
 				{
-					str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(RuntimeServices.op_Addition("You need\n[ff0000]", nn - num4), "[-] Points for\nthe next island"));
+					str = str + "You need\n[ff0000]" + (nn - num4) + "[-] Points for\nthe next island";
 				}
 			}
 			else if (num4 < nn + num2)
 			{
-				str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(RuntimeServices.op_Addition("You need\n[ff0000]", num2 + nn - num4), "[-] Points for\nSilver Medal"));
+				str = str + "You need\n[ff0000]" + (num2 + nn - num4) + "[-] Points for\nSilver Medal";
 			}
 			else if (num4 < nn + num2 * 2)
 			{
-				str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(RuntimeServices.op_Addition("You need\n[ff0000]", 2 * num2 + nn - num4), "[-] Points for\nGold Medal"));
+				str = str + "You need\n[ff0000]" + (2 * num2 + nn - num4) + "[-] Points for\nGold Medal";
 			}
 			else
 			{
-				str = RuntimeServices.op_Addition(str, "[00af00]Congratulations!\nYou have a\nGold Medal.[-]");
+				str = str + "[00af00]Congratulations!\nYou have a\nGold Medal.[-]";
 			}
 		}
 		labKonTxt(x, y, str);
 	}
 
-	public virtual void skorYaz(int b, int x, object y)
+	public virtual void skorYaz(int b, int x, int y)
 	{
 		str = "   \n";
 		int num = b;
@@ -793,18 +792,18 @@ public class BolumMap : MonoBehaviour
 		{
 			if (oku(num) > 0)
 			{
-				str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, oku(num).ToString("### ###")), "\n"));
+				str = str + oku(num).ToString("### ###") + "\n";
 			}
 			else
 			{
-				str = RuntimeServices.op_Addition(str, "---\n");
+				str = str + "---\n";
 			}
 		}
 		// Score keys 201, 211 and 221 map to total keys 61, 62 and 63: (211-191)/10 = 2.
 		int num2 = (b - 191) / 10;
 		nn = oku(60 + num2);
-		str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition("[0000ff]", nn.ToString("### ###")));
-		labKonTxt(x + 132, RuntimeServices.UnboxInt32(y), str);
+		str = str + "[0000ff]" + nn.ToString("### ###");
+		labKonTxt(x + 132, y, str);
 	}
 
 	public virtual void labKonTxt(int x, int y, string s)
@@ -826,7 +825,7 @@ public class BolumMap : MonoBehaviour
 		}
 		else
 		{
-			((UILabel)butAry[x].GetComponentInChildren(typeof(UILabel))).text = RuntimeServices.op_Addition(string.Empty, nn);
+			((UILabel)butAry[x].GetComponentInChildren(typeof(UILabel))).text = nn.ToString();
 			((UITexture)butAry[x].GetComponentInChildren(typeof(UITexture))).mainTexture = bRes[23];
 		}
 	}
@@ -930,34 +929,34 @@ public class BolumMap : MonoBehaviour
 	public virtual void nasil()
 	{
 		how++;
-		((UILabel)nexBt.GetComponentInChildren(typeof(UILabel))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, how), "/7");
+		((UILabel)nexBt.GetComponentInChildren(typeof(UILabel))).text = how + "/7";
 		if (how == 1)
 		{
-			str = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Introduction;", "\nIn this game, you will experience being\nan army helicopter pilot."), "\nThe game covers various missions\nin 3 different islands.\nThe main goal is to"), " ensure the security of these islands.\nAt the beginning of each level,"), "an information window will give details about the task you are given.");
+			str = "Introduction;" + "\nIn this game, you will experience being\nan army helicopter pilot." + "\nThe game covers various missions\nin 3 different islands.\nThe main goal is to" + " ensure the security of these islands.\nAt the beginning of each level," + "an information window will give details about the task you are given.";
 		}
 		else if (how == 2)
 		{
-			str = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Helpful tips;", "\nDuring the game, a green rectangle will help you finding your targets."), "\nIf your target is far away, you can use the zoom tool to see them."), "\nIf a mission requires to use a weapon, a crosshair will be visible.");
+			str = "Helpful tips;" + "\nDuring the game, a green rectangle will help you finding your targets." + "\nIf your target is far away, you can use the zoom tool to see them." + "\nIf a mission requires to use a weapon, a crosshair will be visible.";
 		}
 		else if (how == 3)
 		{
-			str = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Map;", "\nDuring the game, you can use the navigation tool to"), "\nsee your and your target's location on the map."), "\nYou can plan your route and adjust your direction.");
+			str = "Map;" + "\nDuring the game, you can use the navigation tool to" + "\nsee your and your target's location on the map." + "\nYou can plan your route and adjust your direction.";
 		}
 		else if (how == 4)
 		{
-			str = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Unlocking new islands;", "\nIn order to unlock Hurricane Island, you must gather\n[ff0000]"), oku(51).ToString("## ###")), "[-] points from Sandy Island."), "\nIn order to unlock Caretta Island, you must gather\n[ff0000]"), oku(52).ToString("## ###")), "[-] points from Hurricane Island."), "\nIn order to complete the game, you must gather\n[ff0000]"), oku(53).ToString("## ###")), "[-] points from Caretta Island");
+			str = "Unlocking new islands;" + "\nIn order to unlock Hurricane Island, you must gather\n[ff0000]" + oku(51).ToString("## ###") + "[-] points from Sandy Island." + "\nIn order to unlock Caretta Island, you must gather\n[ff0000]" + oku(52).ToString("## ###") + "[-] points from Hurricane Island." + "\nIn order to complete the game, you must gather\n[ff0000]" + oku(53).ToString("## ###") + "[-] points from Caretta Island";
 		}
 		else if (how == 5)
 		{
-			str = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("For a good score;", "\nYou should complete the level in a short time,"), "\nconsume less ammo and get less damage."), "\nTimer will start after the helicopter takes off."), "\nAs you spend more time, consume more ammo and get more damage,"), " you will loose points.");
+			str = "For a good score;" + "\nYou should complete the level in a short time," + "\nconsume less ammo and get less damage." + "\nTimer will start after the helicopter takes off." + "\nAs you spend more time, consume more ammo and get more damage," + " you will loose points.";
 		}
 		else if (how == 6)
 		{
-			str = RuntimeServices.op_Addition("Your main objective will be destroying enemy groups.", "\nHard tasks are waiting for you.");
+			str = "Your main objective will be destroying enemy groups." + "\nHard tasks are waiting for you.";
 		}
 		else
 		{
-			str = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("...lastly;", "\nThe game will bring you"), "\nthe joy of flying a helicopter,"), "\nthe excitement of battling against enemies,"), "\nand the feeling of victory!"), "\nGood Luck...");
+			str = "...lastly;" + "\nThe game will bring you" + "\nthe joy of flying a helicopter," + "\nthe excitement of battling against enemies," + "\nand the feeling of victory!" + "\nGood Luck...";
 			how = 0;
 		}
 		((UILabel)howLb.GetComponentInChildren(typeof(UILabel))).text = str;
@@ -1044,7 +1043,7 @@ public class BolumMap : MonoBehaviour
 	/// </summary>
 	public virtual void kaydet(int n, int z)
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition("Kyt", n), z);
+		PlayerPrefs.SetInt("Kyt" + n, z);
 		PlayerPrefs.Save();
 	}
 
@@ -1054,7 +1053,7 @@ public class BolumMap : MonoBehaviour
 	/// </summary>
 	public virtual int oku(int n)
 	{
-		return PlayerPrefs.GetInt(RuntimeServices.op_Addition("Kyt", n));
+		return PlayerPrefs.GetInt("Kyt" + n);
 	}
 
 	public virtual void Main()

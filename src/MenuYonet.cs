@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -1694,7 +1693,7 @@ public partial class MenuYonet : MonoBehaviour
     /// current level, then writes the island total to slot 61, 62 or 63 for b = 201, 211 or 221.
     /// Levels with no score show "---" and add nothing to the total.
     /// </summary>
-    public virtual void skorYaz(int b, int x, object y)
+    public virtual void skorYaz(int b, int x, float y)
     {
         str = "   \n";
         int i = b;
@@ -1712,9 +1711,7 @@ public partial class MenuYonet : MonoBehaviour
             if (oku(i) > 0)
                 o = o + oku(i);
         str = str + "[0000ff]" + o.ToString("### ###");
-        // y arrives boxed as object, so it must be unboxed as an Int32. Callers pass the float yy,
-        // which is boxed as a float.
-        labKonTxt(x + 132, RuntimeServices.UnboxInt32(y), str);
+        labKonTxt(x + 132, (int) y, str);
         if (b == 201)
             kaydet(61, o);
         if (b == 211)
