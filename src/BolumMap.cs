@@ -13,7 +13,7 @@ public class BolumMap : MonoBehaviour
 	public virtual void Start()
 	{
 		str = "Anchor";
-		if ((bool)GameObject.Find(str))
+		if (GameObject.Find(str))
 		{
 			anaPnl = GameObject.Find(str).transform;
 		}
@@ -68,7 +68,7 @@ public class BolumMap : MonoBehaviour
 		{
 			str = "Giriş - Geçilen Bl: " + oku(11);
 		}
-		if ((bool)GoogleAnalytics.instance)
+		if (GoogleAnalytics.instance)
 		{
 			GoogleAnalytics.instance.LogScreen(str);
 		}
@@ -246,7 +246,7 @@ public class BolumMap : MonoBehaviour
 
 	public virtual void highscoreGoster(int blmNo)
 	{
-		if ((bool)GoogleAnalytics.instance)
+		if (GoogleAnalytics.instance)
 		{
 			GoogleAnalytics.instance.highScoreIslemleri(2, blmNo, 0);
 		}
@@ -281,23 +281,23 @@ public class BolumMap : MonoBehaviour
 	public virtual void girisMnOlustur()
 	{
 		stt.ekranNo = 1;
-		if ((bool)mnAda)
+		if (mnAda)
 		{
 			mnAda.active = false;
 		}
-		if ((bool)mnAd3)
+		if (mnAd3)
 		{
 			mnAd3.active = false;
 		}
-		if ((bool)mnHig)
+		if (mnHig)
 		{
 			mnHig.active = false;
 		}
-		if ((bool)mnRst)
+		if (mnRst)
 		{
 			mnRst.active = false;
 		}
-		if ((bool)mnHow)
+		if (mnHow)
 		{
 			mnHow.active = false;
 		}
@@ -309,7 +309,7 @@ public class BolumMap : MonoBehaviour
 		{
 			mnGrs = (Transform)Object.Instantiate(panel, Vector3.zero, Quaternion.identity);
 			menuSet(mnGrs);
-			resimBoxEkle(mnGrs, 0, 0, 1.44f * (float)Screen.width / (float)Screen.height, 1.44f, 0);
+			resimBoxEkle(mnGrs, 0, 0, 1.44f * Screen.width / Screen.height, 1.44f, 0);
 			nn = 350;
 			int b = -520;
 			Vector3 vector = default(Vector3);
@@ -344,17 +344,17 @@ public class BolumMap : MonoBehaviour
 				}
 				else if (i == 2)
 				{
-					vector = new Vector3(-1.5f * (float)nn, nn, 0);
+					vector = new Vector3(-1.5f * nn, nn, 0);
 					b = 157;
 				}
 				else if (i == 3)
 				{
-					vector = new Vector3(1.6f * (float)nn, nn, 0);
+					vector = new Vector3(1.6f * nn, nn, 0);
 					b = 102;
 				}
 				else if (i == 4)
 				{
-					vector = new Vector3(-1.2f * (float)nn, -320, 0);
+					vector = new Vector3(-1.2f * nn, -320, 0);
 					b = 313;
 				}
 				else if (i == 5)
@@ -411,7 +411,7 @@ public class BolumMap : MonoBehaviour
 		resimBoxEkle(mnHow, 0, 0, 1.5f, 0.8f, 9);
 		obj = (Transform)Object.Instantiate(lab[0], Vector3.zero, Quaternion.identity);
 		((UILabel)obj.GetComponent(typeof(UILabel))).fontSize = 28;
-		((UIWidget)(UILabel)obj.GetComponent(typeof(UILabel))).width = 740;
+		((UILabel)obj.GetComponent(typeof(UILabel))).width = 740;
 		labSet(obj, mnHow, 0, 60);
 		how = 0;
 		howLb = obj;
@@ -441,27 +441,27 @@ public class BolumMap : MonoBehaviour
 		stt.ekranNo = 3;
 		stt.adaNo = 0;
 		ada3MnOlustur();
-		if ((bool)mnHig)
+		if (mnHig)
 		{
 			mnHig.active = false;
 		}
-		if ((bool)mnHow)
+		if (mnHow)
 		{
 			mnHow.active = false;
 		}
-		if ((bool)mnRst)
+		if (mnRst)
 		{
 			mnRst.active = false;
 		}
-		if ((bool)mnGrs)
+		if (mnGrs)
 		{
 			mnGrs.active = false;
 		}
-		if ((bool)mnBol)
+		if (mnBol)
 		{
 			mnBol.active = false;
 		}
-		if ((bool)mnAda)
+		if (mnAda)
 		{
 			rstButPasif();
 		}
@@ -471,7 +471,7 @@ public class BolumMap : MonoBehaviour
 		}
 		mnAda = (Transform)Object.Instantiate(panel, Vector3.zero, Quaternion.identity);
 		menuSet(mnAda);
-		resimBoxEkle(mnAda, 0, 0, 1.44f * (float)Screen.width / (float)Screen.height, 1.44f, 7);
+		resimBoxEkle(mnAda, 0, 0, 1.44f * Screen.width / Screen.height, 1.44f, 7);
 		for (int i = 1; i < 4; i++)
 		{
 			nn = oku(50);
@@ -559,11 +559,11 @@ public class BolumMap : MonoBehaviour
 	public virtual void skorMnOlustur()
 	{
 		stt.ekranNo = 4;
-		if ((bool)mnRst)
+		if (mnRst)
 		{
 			mnRst.active = false;
 		}
-		if ((bool)mnAd3)
+		if (mnAd3)
 		{
 			mnAd3.active = false;
 		}
@@ -643,11 +643,11 @@ public class BolumMap : MonoBehaviour
 	public virtual void resetMnOlustur()
 	{
 		stt.ekranNo = 5;
-		if ((bool)mnHig)
+		if (mnHig)
 		{
 			mnHig.active = false;
 		}
-		if ((bool)mnAd3)
+		if (mnAd3)
 		{
 			mnAd3.active = false;
 		}
@@ -679,11 +679,11 @@ public class BolumMap : MonoBehaviour
 	{
 		stt.ekranNo = 6;
 		stt.adaNo = a;
-		if ((bool)mnAda)
+		if (mnAda)
 		{
 			mnAda.active = false;
 		}
-		if ((bool)mnAd3)
+		if (mnAd3)
 		{
 			mnAd3.active = false;
 		}
@@ -711,7 +711,7 @@ public class BolumMap : MonoBehaviour
 		{
 			mnBol = (Transform)Object.Instantiate(panel, Vector3.zero, Quaternion.identity);
 			menuSet(mnBol);
-			resimBoxEkle(mnBol, 0, 0, 1.44f * (float)Screen.width / (float)Screen.height, 1.44f, 7);
+			resimBoxEkle(mnBol, 0, 0, 1.44f * Screen.width / Screen.height, 1.44f, 7);
 			butClcEkle(mnBol, 200, 138, 41, a);
 			obj.localPosition = new Vector3(0, 0, 0);
 			butAry[10] = obj;
@@ -720,7 +720,7 @@ public class BolumMap : MonoBehaviour
 			{
 				butAryEkle(mnBol, 60 + b * 7, b);
 				// Places the ten level buttons on an ellipse 370 by 210, 0.5 radians apart.
-				butAry[b].localPosition = new Vector3(Mathf.Sin((float)b * 0.5f) * 370f, Mathf.Cos((float)b * 0.5f) * 210f, 0f);
+				butAry[b].localPosition = new Vector3(Mathf.Sin(b * 0.5f) * 370f, Mathf.Cos(b * 0.5f) * 210f, 0f);
 				butonlarSet(b);
 			}
 			butClcEkle(mnBol, 100, 100, 33, 32);
@@ -835,8 +835,8 @@ public class BolumMap : MonoBehaviour
 		butAry[n] = (Transform)Object.Instantiate(butClc, Vector3.zero, Quaternion.identity);
 		butAry[n].parent = pr;
 		butAry[n].localScale = Vector3.one;
-		((UIWidget)(UITexture)butAry[n].GetComponentInChildren(typeof(UITexture))).width = (int)b;
-		((UIWidget)(UITexture)butAry[n].GetComponentInChildren(typeof(UITexture))).height = (int)b;
+		((UITexture)butAry[n].GetComponentInChildren(typeof(UITexture))).width = (int)b;
+		((UITexture)butAry[n].GetComponentInChildren(typeof(UITexture))).height = (int)b;
 		((BoxCollider)butAry[n].GetComponent(typeof(BoxCollider))).size = new Vector3(b, b, 0f);
 	}
 
@@ -845,8 +845,8 @@ public class BolumMap : MonoBehaviour
 		obj = (Transform)Object.Instantiate(butClc, Vector3.zero, Quaternion.identity);
 		obj.parent = prn;
 		obj.localScale = Vector3.one;
-		((UIWidget)(UITexture)obj.GetComponentInChildren(typeof(UITexture))).width = (int)w;
-		((UIWidget)(UITexture)obj.GetComponentInChildren(typeof(UITexture))).height = (int)h;
+		((UITexture)obj.GetComponentInChildren(typeof(UITexture))).width = (int)w;
+		((UITexture)obj.GetComponentInChildren(typeof(UITexture))).height = (int)h;
 		((BoxCollider)obj.GetComponent(typeof(BoxCollider))).size = new Vector3(w, h, 0f);
 		((ButtonClick)obj.GetComponent(typeof(ButtonClick))).grvNo = g;
 		((UITexture)obj.GetComponentInChildren(typeof(UITexture))).mainTexture = bRes[r];
@@ -859,21 +859,21 @@ public class BolumMap : MonoBehaviour
 	public virtual void loadingVeAdayaGit(int b)
 	{
 		AdmobAd.Instance().HideBannerAd();
-		if ((bool)mnAda)
+		if (mnAda)
 		{
 			mnAda.active = false;
 		}
-		if ((bool)mnBol)
+		if (mnBol)
 		{
 			mnBol.active = false;
 		}
-		if ((bool)mnGrs)
+		if (mnGrs)
 		{
 			mnGrs.active = false;
 		}
 		// The loading picture (bRes[6]) goes on the root panel because every menu panel is hidden
 		// just before.
-		resimBoxEkle(anaPnl, 0, 0, 1.44f * (float)Screen.width / (float)Screen.height, 1.44f, 6);
+		resimBoxEkle(anaPnl, 0, 0, 1.44f * Screen.width / Screen.height, 1.44f, 6);
 		kaydet(10, b);
 		Application.LoadLevel(stt.adaNo);
 	}

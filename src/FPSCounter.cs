@@ -30,7 +30,7 @@ public class FPSCounter : MonoBehaviour
 
         if (timeleft <= 0)
         {
-            guiText.text = "" + (accum / frames).ToString("f2");
+            guiText.text = (accum / frames).ToString("f2");
             timeleft = updateInterval;
             accum = 0;
             frames = 0;

@@ -120,7 +120,7 @@ public virtual void  showTeroristler (){
 		Physics.Raycast(stt.hedefPos, -Vector3.up,out stt.hit);
 		obj = (GameObject)Instantiate(terorist,stt.hit.point,Quaternion.identity); 
 		hdfNok[i]= stt.hit.point;
-		(((TeroristVeAtesi) obj.GetComponentInChildren(typeof(TeroristVeAtesi))) as TeroristVeAtesi).idn = i;
+		((TeroristVeAtesi) obj.GetComponentInChildren(typeof(TeroristVeAtesi))).idn = i;
 		}
 		stt.hedefPos = hdfNok[0];
 	}
@@ -245,7 +245,7 @@ public virtual void  hedefTeroristler (){
 		Physics.Raycast(nkt2, -Vector3.up,out stt.hit);
 		obj = (GameObject)Instantiate(terorist,stt.hit.point,Quaternion.identity); 
 		hdfNok[i]= stt.hit.point;
-		(((TeroristVeAtesi) obj.GetComponentInChildren(typeof(TeroristVeAtesi))) as TeroristVeAtesi).idn = i;
+		((TeroristVeAtesi) obj.GetComponentInChildren(typeof(TeroristVeAtesi))).idn = i;
 		}
 		
 		stt.hedefPos = hdfNok[0];

@@ -84,17 +84,17 @@ public class Helikopter
 	public virtual void Start()
 	{
 		str = "HeliAtak";
-		if ((bool)GameObject.Find(str))
+		if (GameObject.Find(str))
 		{
 			heli = GameObject.Find(str).transform;
 		}
 		str = "AnaPervane";
-		if ((bool)GameObject.Find(str))
+		if (GameObject.Find(str))
 		{
 			anaPer = GameObject.Find(str).transform;
 		}
 		str = "KuyrukPervanesi";
-		if ((bool)GameObject.Find(str))
+		if (GameObject.Find(str))
 		{
 			kuyPer = GameObject.Find(str).transform;
 		}
@@ -108,7 +108,7 @@ public class Helikopter
 		stt.ghd = 0f;
 		Helikopter.anaPerHizi = 0f;
 		heli.GetComponent<Rigidbody>().isKinematic = false;
-		((AudioSource)heli.GetComponent(typeof(AudioSource))).audio.volume = 0f;
+		((AudioSource)heli.GetComponent(typeof(AudioSource))).volume = 0f;
 		anaPer.Rotate(new Vector3(0f, 45f, 0f));
 	}
 
@@ -146,8 +146,8 @@ public class Helikopter
 			{
 				Helikopter.anaPerHizi = 0f;
 			}
-			((AudioSource)heli.GetComponent(typeof(AudioSource))).audio.pitch = Helikopter.anaPerHizi;
-			((AudioSource)heli.GetComponent(typeof(AudioSource))).audio.volume = Helikopter.anaPerHizi * 0.35f;
+			((AudioSource)heli.GetComponent(typeof(AudioSource))).pitch = Helikopter.anaPerHizi;
+			((AudioSource)heli.GetComponent(typeof(AudioSource))).volume = Helikopter.anaPerHizi * 0.35f;
 			heli.GetComponent<Rigidbody>().velocity = heli.GetComponent<Rigidbody>().velocity * 0.96f;
 			if (!(stt.ghd <= 5f))
 			{
@@ -209,7 +209,7 @@ public class Helikopter
 
 	public virtual void ucusBazDegerleri()
 	{
-		Physics.Raycast(heli.position, -Vector3.up, out stt.yukseklikHit, float.PositiveInfinity, (int)((LayerMask)terLayer));
+		Physics.Raycast(heli.position, -Vector3.up, out stt.yukseklikHit, float.PositiveInfinity, terLayer);
 		// Hits at 0.5 or closer leave ghd at its last value. ghd is the ray distance minus one
 		// unit.
 		if (!(stt.yukseklikHit.distance <= 0.5f))
@@ -390,10 +390,10 @@ public class Helikopter
 		{
 			dd = 1f - Mathf.Exp(-6f * Helikopter.anaPerHizi);
 		}
-		((AudioSource)heli.GetComponent(typeof(AudioSource))).audio.volume = dd;
+		((AudioSource)heli.GetComponent(typeof(AudioSource))).volume = dd;
 		// Pitch follows a gentler curve: at h=0.5 it is 1-e^-1.5 ≈ 0.78.
 		dd = 1f - Mathf.Exp(-3f * Helikopter.anaPerHizi);
-		((AudioSource)heli.GetComponent(typeof(AudioSource))).audio.pitch = dd;
+		((AudioSource)heli.GetComponent(typeof(AudioSource))).pitch = dd;
 	}
 
 	public virtual void sabitYukseklik()

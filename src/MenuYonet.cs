@@ -628,9 +628,9 @@ public partial class MenuYonet : MonoBehaviour
         if (stt.oyunNo > 5)
         {
             if (stt.slhMod == 1)
-                str = string.Empty + stt.mermiSayisi.ToString();
+                str = stt.mermiSayisi.ToString();
             if (stt.slhMod == 2)
-                str = string.Empty + stt.roketSayisi.ToString();
+                str = stt.roketSayisi.ToString();
             ((UILabel) labMermiSay.GetComponent(typeof(UILabel))).text = str;
         }
     }
@@ -652,7 +652,7 @@ public partial class MenuYonet : MonoBehaviour
             str = string.Empty;
             int i = 0;
             if (stt.oyunNo < 6)
-                str = string.Empty + stt.canliHedef + "/" + stt.toplamHedef;
+                str = stt.canliHedef + "/" + stt.toplamHedef;
             else
             {
                 i = 0;
@@ -1702,7 +1702,7 @@ public partial class MenuYonet : MonoBehaviour
                 if (i - 200 == blmNo)
                     str = str + "[007000]" + oku(i).ToString("### ###") + "[-]\n";
                 else
-                    str = str + string.Empty + oku(i).ToString("### ###") + '\n';
+                    str = str + oku(i).ToString("### ###") + '\n';
             else
                 str = str + "---\n";
         int o = 0;
@@ -1723,7 +1723,7 @@ public partial class MenuYonet : MonoBehaviour
     public virtual void labKonTxt(int x, int y, string s)
     {
         ((UILabel) obj.GetComponentInChildren(typeof(UILabel))).text = s;
-        obj.localPosition = new Vector3((float) x, (float) y, 0f);
+        obj.localPosition = new Vector3(x, y, 0f);
     }
 
     public virtual void haritaMenusuOlustur()
@@ -1807,21 +1807,21 @@ public partial class MenuYonet : MonoBehaviour
                 ((UILabel) obj.GetComponent(typeof(UILabel))).fontSize = 26;
             }
             if (i == 3)
-                obj.localPosition = new Vector3((float) x, 200f, 0);
+                obj.localPosition = new Vector3(x, 200f, 0);
             if (i == 4)
                 obj.localPosition =
                     new Vector3(
-                        (float) (x + 240),
+                        x + 240,
                         200f,
                         0
                     );
             if (i == 5)
             {
-                obj.localPosition = new Vector3((float) x, 40f, 0);
+                obj.localPosition = new Vector3(x, 40f, 0);
                 ((UIWidget) obj.GetComponent(typeof(UILabel))).width = 600;
             }
             if (i == 2)
-                obj.localPosition = new Vector3((float) x, - 254f, 0f);
+                obj.localPosition = new Vector3(x, - 254f, 0f);
             obj.localScale = Vector3.one;
             obj.name = "gorLab" + i;
         }
@@ -2071,7 +2071,7 @@ public partial class MenuYonet : MonoBehaviour
             return;
         bolumKaybedildi();
         // Delays the game-over menu by 3 s so the loss can play out first.
-        Invoke("gameOverMenusuOlustur", (float) 3);
+        Invoke("gameOverMenusuOlustur", 3f);
     }
 
     /// <summary>
@@ -2231,7 +2231,7 @@ public partial class MenuYonet : MonoBehaviour
         lbb.parent = mn;
         lbb.localPosition = Vector3.zero;
         lbb.localScale = Vector3.one;
-        lbb.localPosition = new Vector3((float) x, (float) y, 0f);
+        lbb.localPosition = new Vector3(x, y, 0f);
         ((UILabel) lbb.GetComponentInChildren(typeof(UILabel))).text =
             string.Empty;
     }
@@ -2251,7 +2251,7 @@ public partial class MenuYonet : MonoBehaviour
     {
         obj = Instantiate(txtN, Vector3.zero, Quaternion.identity) as Transform;
         obj.parent = mn;
-        obj.localPosition = new Vector3((float) x, (float) y, 0f);
+        obj.localPosition = new Vector3(x, y, 0f);
         obj.localScale = new Vector3(w, h, 0f);
         ((UITexture) obj.GetComponent(typeof(UITexture))).mainTexture = hRes[r];
     }

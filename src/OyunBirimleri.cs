@@ -288,7 +288,7 @@ public class OyunBirimleri : MonoBehaviour
         euler.y = princ;
         rot.eulerAngles = euler;
         obj.transform.rotation = rot;
-        obj.name = ob.name.ToString();
+        obj.name = ob.name;
         // Objects with ad set get a unique "AryObj" name. The rest keep the prefab name.
         if (ad)
         {

@@ -538,8 +538,8 @@ public bool silahHedefeYoneldi(){	Physics.Raycast(makinali.position, makinali.fo
 	public void heliSes(){
 	int tmp = oku(3);
 	if(tmp == 0){
-	((AudioSource)heli.GetComponent(typeof(AudioSource))).audio.mute = false;
-	}else{((AudioSource)heli.GetComponent(typeof(AudioSource))).audio.mute = true;}}
+	((AudioSource)heli.GetComponent(typeof(AudioSource))).mute = false;
+	}else{((AudioSource)heli.GetComponent(typeof(AudioSource))).mute = true;}}
 	
 	public void patlamaSes(){
 	int tmp = oku(4);

@@ -66,7 +66,7 @@ public partial class TeroristVeAtesi : MonoBehaviour
             stt.merCrpNok = collisionEvents[0].intersection;
             stt.mermiCarpti = true;
         }
-        if ((other.name.ToString() == "HeliAtak"))
+        if ((other.name == "HeliAtak"))
         {            
             mesafe=(transform.position - collisionEvents[0].intersection).magnitude;
             // Damage grows as the shooter gets closer; at range 400 and distance 100 each hit
