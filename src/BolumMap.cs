@@ -422,9 +422,8 @@ public class BolumMap : MonoBehaviour
 			obj.localPosition = new Vector3(-nn + 2 * i * nn, -nn, 0);
 			if (i == 0)
 			{
-				int num = 160;
 				Vector3 vector = ((UILabel)obj.GetComponentInChildren(typeof(UILabel))).transform.localPosition;
-				vector.x = num;
+				vector.x = 160;
 				((UILabel)obj.GetComponentInChildren(typeof(UILabel))).transform.localPosition = vector;
 				nexBt = obj;
 			}
@@ -522,9 +521,8 @@ public class BolumMap : MonoBehaviour
 			rotation.z = 0.1f;
 			obj.rotation = rotation;
 			((UILabel)obj.GetComponentInChildren(typeof(UILabel))).text = oku(51 + b).ToString("### ###") + " Points";
-			int num = -150;
 			Vector3 vector = ((UILabel)obj.GetComponentInChildren(typeof(UILabel))).transform.localPosition;
-			vector.y = num;
+			vector.y = -150;
 			((UILabel)obj.GetComponentInChildren(typeof(UILabel))).transform.localPosition = vector;
 			if (b > 0 && gecBolNo < b * 10 + 1)
 			{
@@ -744,10 +742,9 @@ public class BolumMap : MonoBehaviour
 	public virtual void bolumYaz(int b, int x, int y, string s)
 	{
 		str = s + "\n";
-		int num = b;
-		for (; num < b + 10; num++)
+		for (int i = b; i < b + 10; i++)
 		{
-			str = str + " " + num.ToString("00") + ":\n";
+			str = str + " " + i.ToString("00") + ":\n";
 		}
 		str = str + "[0000ff]Tot:\n________________\n[000000]";
 		int num2 = oku(50);
@@ -787,12 +784,11 @@ public class BolumMap : MonoBehaviour
 	public virtual void skorYaz(int b, int x, int y)
 	{
 		str = "   \n";
-		int num = b;
-		for (; num < b + 10; num++)
+		for (int i = b; i < b + 10; i++)
 		{
-			if (oku(num) > 0)
+			if (oku(i) > 0)
 			{
-				str = str + oku(num).ToString("### ###") + "\n";
+				str = str + oku(i).ToString("### ###") + "\n";
 			}
 			else
 			{
@@ -893,17 +889,17 @@ public class BolumMap : MonoBehaviour
 	/// </summary>
 	public virtual bool mevcutsa(Transform mn)
 	{
-		int result;
+		bool mevcut;
 		if (mn)
 		{
 			mn.active = true;
-			result = 1;
+			mevcut = true;
 		}
 		else
 		{
-			result = 0;
+			mevcut = false;
 		}
-		return result != 0;
+		return mevcut;
 	}
 
 	public virtual void menuSet(Transform mn)
@@ -1009,10 +1005,9 @@ public class BolumMap : MonoBehaviour
 		{
 			nn = 0;
 		}
-		int num = 2;
-		for (; num < 7; num++)
+		for (int i = 2; i < 7; i++)
 		{
-			kaydet(num, nn);
+			kaydet(i, nn);
 		}
 		((UITexture)sesBt.GetComponentInChildren(typeof(UITexture))).mainTexture = bRes[14 + nn];
 		buttonSesleriSet();
@@ -1021,8 +1016,7 @@ public class BolumMap : MonoBehaviour
 	public virtual void buttonSesleriSet()
 	{
 		// Button sounds play while key 5 is 0, so 0 means sound on.
-		int num = oku(5);
-		if (num == 0)
+		if (oku(5) == 0)
 		{
 			stt.bSes = true;
 		}

@@ -11,7 +11,7 @@ public class CarpHelMermisi : MonoBehaviour
     {
 
         // The event array holds one entry, so only the first collision point is read.
-        int i = particleSystem.GetCollisionEvents(other, collisionEvents);
+        particleSystem.GetCollisionEvents(other, collisionEvents);
         Vector3 intersection = collisionEvents[0].intersection;
         Instantiate(patlama, intersection, Quaternion.LookRotation(stt.heliPos - intersection));
         stt.carpmaNok = collisionEvents[0].intersection;

@@ -284,9 +284,8 @@ public virtual Vector3  ranNokta (){
 			inn  =  (int)(stt.hit.point - OyunBirimleri.yapPos[i]).magnitude;
 		if(inn ==  100) aa  =  1000;
 			}
-			Vector3 nkt  = new Vector3();
 			// The point is raised by 1600 so that later downward casts start above the terrain.
-			nkt  = stt.hit.point + new Vector3(0,1600,0);
+			Vector3 nkt  = stt.hit.point + new Vector3(0,1600,0);
 			kaydet(25,(int)nkt.x);kaydet(26,(int)nkt.z);kaydet(27,Random.Range(8,12));
 			int atm = (int)(3f/(stt.zorluk));
 			// The integer Random.Range excludes its upper bound: with zorluk 1, atm is 3, giving

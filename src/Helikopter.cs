@@ -114,11 +114,9 @@ public class Helikopter
 
 	public virtual void FixedUpdate()
 	{
-		Vector3 a = new Vector3(0f, 1f, 0f);
-		Vector3 vector = default(Vector3);
 		// Vertical lift on its own would spin the body; the tail torque added below cancels it, so
 		// it is kept separate from the applied force.
-		vector += a * anaPerKuvMax * Helikopter.anaPerHizi;
+		Vector3 vector = Vector3.up * anaPerKuvMax * Helikopter.anaPerHizi;
 		Vector3 vector2 = new Vector3(heli.transform.forward.x, 0f, heli.transform.forward.z) * Vector3.Dot(heli.transform.up, new Vector3(heli.transform.forward.x, 0f, heli.transform.forward.z)) * anaPerKuvMax * Helikopter.anaPerHizi;
 		// Thrust follows the rotor axis (heli.up), so tilting the craft turns lift into forward or
 		// sideways push. The alcal term pulls straight down at up to 60% of full thrust for a
@@ -228,9 +226,8 @@ public class Helikopter
 		stt.dikHiz = heli.GetComponent<Rigidbody>().velocity.y;
 		aciUp = Vector3.Angle(Vector3.up, heli.up);
 		aciFrw = 90f - Vector3.Angle(Vector3.up, heli.forward);
-		float num = (stt.hedefPos - stt.heliPos).x;
 		Vector3 vector = stt.hedefPos - stt.heliPos;
-		Vector2 vector2 = new Vector2(num, vector.z);
+		Vector2 vector2 = new Vector2(vector.x, vector.z);
 		stt.hedefAci = Vector2.Angle(vector2, new Vector2(stt.heliFwd.x, stt.heliFwd.z));
 		Vector3 vector3 = Vector3.Cross(vector2, new Vector2(stt.heliFwd.x, stt.heliFwd.z));
 		// The sign of the cross product's z gives the side the target is on, so hedefAci is
@@ -403,7 +400,7 @@ public class Helikopter
 			stt.ucusYuksekligi += stt.gazB * 0.5f;
 			// This is the vertical part of current thrust, compared with weight (topYuk) in the
 			// rules below.
-			float num = Mathf.Cos(aciUp * 0.017453292f) * anaPerKuvMax * Helikopter.anaPerHizi;
+			float num = Mathf.Cos(aciUp * Mathf.Deg2Rad) * anaPerKuvMax * Helikopter.anaPerHizi;
 			Helikopter.anaPerHizi += 0.01f * (1f - num / topYuk);
 			if (!(stt.ucusYuksekligi <= 0.1f))
 			{
@@ -484,7 +481,7 @@ public class Helikopter
 			if (!(stt.dikHiz >= 0f) && stt.durum < 9)
 			{
 				Vector3 vector = heli.GetComponent<Rigidbody>().velocity;
-				vector.y = heli.GetComponent<Rigidbody>().velocity.y + 0f - stt.dikHiz * 0.005f;
+				vector.y -= stt.dikHiz * 0.005f;
 				heli.GetComponent<Rigidbody>().velocity = vector;
 			}
 			if (stt.durum > 2 && stt.gazB > 0)
@@ -572,7 +569,7 @@ public class Helikopter
 		if (!(stt.heliHiz >= 270f))
 		{
 			// The allowance shrinks with speed and is zero at 270 km/h (sin of 90°).
-			dd = Mathf.Sin(onivme * 0.017453292f) * (50f - 50f * Mathf.Sin(stt.heliHiz / 3f * 0.017453292f));
+			dd = Mathf.Sin(onivme * Mathf.Deg2Rad) * (50f - 50f * Mathf.Sin(stt.heliHiz / 3f * Mathf.Deg2Rad));
 		}
 		else
 		{

@@ -650,13 +650,11 @@ public partial class MenuYonet : MonoBehaviour
         if (mn2)
         {
             str = string.Empty;
-            int i = 0;
             if (stt.oyunNo < 6)
                 str = stt.canliHedef + "/" + stt.toplamHedef;
             else
             {
-                i = 0;
-                for (; i < canTer; i++)
+                for (int i = 0; i < canTer; i++)
                     str = str + "*";
             }
             ((UILabel) labHdfSay.GetComponent(typeof(UILabel))).text = str;
@@ -1086,10 +1084,9 @@ public partial class MenuYonet : MonoBehaviour
                     );
             else
             {
-                int looksSpeed2 = ipx;
                 animasOk.localPosition =
                     new Vector3(
-                        looksSpeed2,
+                        ipx,
                         animasOk.localPosition.y,
                         animasOk.localPosition.z
                     );
@@ -1110,11 +1107,10 @@ public partial class MenuYonet : MonoBehaviour
                     );
             else
             {
-                int looksSpeed2 = ipy;
                 animasOk.localPosition =
                     new Vector3(
                         animasOk.localPosition.x,
-                        looksSpeed2,
+                        ipy,
                         animasOk.localPosition.z
                     );
                 ipy = 5000;
@@ -1333,12 +1329,11 @@ public partial class MenuYonet : MonoBehaviour
                 obj.localPosition = new Vector3(x, y - (i - 2) * 90f, 0f);
                 if (i == 3)
                 {
-                    int sya = 180;
                     obj.eulerAngles =
                         new Vector3(
                             obj.eulerAngles.x,
                             obj.eulerAngles.y,
-                            sya
+                            180f
                         );
                 }
             }
@@ -1367,12 +1362,11 @@ public partial class MenuYonet : MonoBehaviour
             labTr.localPosition = new Vector3(labTr.localPosition.x, 40f, labTr.localPosition.z);
             if (i == 1)
             {
-                int sya = 180;
                 obj.eulerAngles =
                     new Vector3(
                         obj.eulerAngles.x,
                         obj.eulerAngles.y,
-                        sya
+                        180f
                     );
             }
             obj.name = "ogret" + i;
@@ -1421,18 +1415,17 @@ public partial class MenuYonet : MonoBehaviour
             obj = Instantiate(lab[6], Vector3.zero, Quaternion.identity) as Transform;
             labSet(obj, mn3, (int) (- xx - 30), (int) (yy - 130));
             ((UILabel) obj.GetComponent(typeof(UILabel))).text = sss;
-            int gbm = 1;
             // The z component of the rotation quaternion is set directly, which turns the caption
             // on its side.
             Quaternion quaternion = obj.transform.rotation;
-            quaternion.z = gbm;
+            quaternion.z = 1f;
             obj.transform.rotation = quaternion;
             obj.name = "yukselti";
             obj = Instantiate(lab[6], Vector3.zero, Quaternion.identity) as Transform;
             labSet(obj, mn3, (int) (xx + 6), (int) (yy - 60));
             ((UILabel) obj.GetComponent(typeof(UILabel))).text = "Km/H";
             quaternion = obj.transform.rotation;
-            quaternion.z = gbm;
+            quaternion.z = 1f;
             obj.transform.rotation = quaternion;
             labYks =
                 Instantiate(lab[6], Vector3.zero, Quaternion.identity) as Transform;
@@ -1451,12 +1444,11 @@ public partial class MenuYonet : MonoBehaviour
             ((UILabel) labYuk.GetComponent(typeof(UILabel))).text = "V\nV\nV\nV";
             ((UILabel) labYuk.GetComponentInChildren(typeof(UILabel))).fontSize =
                 24;
-            int gbm1 = 180;
             labYuk.transform.eulerAngles =
                 new Vector3(
                     labYuk.transform.eulerAngles.x,
                     labYuk.transform.eulerAngles.y,
-                    gbm1
+                    180f
                 );
             labAsa =
                 Instantiate(lab[6], Vector3.zero, Quaternion.identity) as Transform;
@@ -1477,10 +1469,7 @@ public partial class MenuYonet : MonoBehaviour
         Invoke("bannerGoster", 0.5f);
         stt.ekranNo = 12;
         menulerPause();
-        if (mevcutsa(mn4))
-        {
-        }
-        else
+        if (!mevcutsa(mn4))
         {
             mn4 =
                 Instantiate(panel, Vector3.zero, Quaternion.identity) as Transform;
@@ -1762,10 +1751,7 @@ public partial class MenuYonet : MonoBehaviour
     {
         hrtMnkapat();
         stt.ekranNo = 14;
-        if (mevcutsa(mn8))
-        {
-        }
-        else
+        if (!mevcutsa(mn8))
             mn8Olustur();
         gorevYukle();
         mn8.gameObject.SetActive(a);
@@ -1849,8 +1835,7 @@ public partial class MenuYonet : MonoBehaviour
             teroristAvi();
         // Slot 150 + level holds failures plus 1 once a loss has been counted. The warning appears
         // only from the second failure onward.
-        int i = blmNo + 150;
-        i = oku(i) - 1;
+        int i = oku(blmNo + 150) - 1;
         if (i > 0)
         {
             str = "Warning: You failed the mission [ff0000]" + i + "[-] times before";
@@ -2158,9 +2143,7 @@ public partial class MenuYonet : MonoBehaviour
     /// </summary>
     public virtual void gameOverSayisiniBirArtir()
     {
-        int i = blmNo + 150;
-        i = oku(i) + 1;
-        kaydet(blmNo + 150, i);
+        kaydet(blmNo + 150, oku(blmNo + 150) + 1);
         if (stt.toplamHedef > stt.canliHedef && stt.oyunNo > 1 &&
             stt.oyunNo < 6)
         {
@@ -2313,11 +2296,10 @@ public partial class MenuYonet : MonoBehaviour
     public virtual void buttonY(string n, int y)
     {
         bt = ubt(n);
-        int gbm = y;
         bt.transform.localPosition =
             new Vector3(
                 bt.transform.localPosition.x,
-                gbm,
+                y,
                 bt.transform.localPosition.z
             );
     }

@@ -88,17 +88,16 @@ public class OyunBirimleri : MonoBehaviour
         // At 03h the angle is 90, so x = 7700 is clamped to 6800 and z = 3500.
         string st = DateTime.UtcNow.ToString("HH");
         int hh = int.Parse(st) * 30;
-        float new_px = Mathf.Sin(hh * 0.017453292f) * 4200 + 3500;
-        float new_pz = Mathf.Cos(hh * 0.017453292f) * 4200 + 3500;
+        float new_px = Mathf.Sin(hh * Mathf.Deg2Rad) * 4200 + 3500;
+        float new_pz = Mathf.Cos(hh * Mathf.Deg2Rad) * 4200 + 3500;
         new_px = limitBak((int)new_px);
         new_pz = limitBak((int)new_pz);
         opos = new Vector3(new_px, 3.8f, new_pz);
         obj = (GameObject)GameObject.Instantiate(gemi, opos, Quaternion.identity);
         // The heading is the hour angle plus 90, so the ship faces along its circle.
-        int princ = hh + 90;
         Quaternion rot = obj.transform.rotation;
         Vector3 euler = rot.eulerAngles;
-        euler.y = princ;
+        euler.y = hh + 90;
         rot.eulerAngles = euler;
         obj.transform.rotation = rot;
         opos = obj.transform.position;
@@ -282,10 +281,9 @@ public class OyunBirimleri : MonoBehaviour
         obj = (GameObject)GameObject.Instantiate(ob, Vector3.zero, Quaternion.identity);
         obj.transform.parent = adaus.transform;
         obj.transform.localPosition = pz;
-        int princ = a;
         Quaternion rot = obj.transform.rotation;
         Vector3 euler = rot.eulerAngles;
-        euler.y = princ;
+        euler.y = a;
         rot.eulerAngles = euler;
         obj.transform.rotation = rot;
         obj.name = ob.name;
@@ -309,7 +307,6 @@ public class OyunBirimleri : MonoBehaviour
         // The offset maps the tower indices 1 to 10 onto cases 10 to 19. Any other index returns
         // the zero vector.
         p += 9;
-        Vector3 r = default(Vector3);
         switch (p)
         {
         case 10:
@@ -333,14 +330,13 @@ public class OyunBirimleri : MonoBehaviour
         case 19:
             return new Vector3(4587.2f, 782.7f, 4205.1f);
         default:
-            return r;
+            return Vector3.zero;
         }
     }
     
     public virtual Vector3 kulePos2(int p)
     {
         p += 9;
-        Vector3 r = default(Vector3);
         switch (p)
         {
         case 10:
@@ -364,7 +360,7 @@ public class OyunBirimleri : MonoBehaviour
         case 19:
             return new Vector3(4009.6f, 704.1f, 1881.2f);
         default:
-            return r;
+            return Vector3.zero;
         }
     }
     
@@ -372,7 +368,6 @@ public class OyunBirimleri : MonoBehaviour
     {
         // This offset is 11, so indices 1 to 10 map onto cases 12 to 21.
         p += 11;
-        Vector3 r = default(Vector3);
         switch (p)
         {
         case 12:
@@ -396,7 +391,7 @@ public class OyunBirimleri : MonoBehaviour
         case 21:
             return new Vector3(4567.7f, 202.8f, 5092.7f);
         default:
-            return r;
+            return Vector3.zero;
         }
     }
     

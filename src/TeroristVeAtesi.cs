@@ -59,7 +59,7 @@ public partial class TeroristVeAtesi : MonoBehaviour
     void OnParticleCollision(GameObject other)
     {
     
-        int safeLength = particleSystem.GetCollisionEvents(other, collisionEvents);
+        particleSystem.GetCollisionEvents(other, collisionEvents);
         // In game 11 bullet impacts are not reported to the shared hit flags.
         if (stt.oyunNo!=11)
         {
