@@ -31,12 +31,12 @@ public class BolumMap : MonoBehaviour
 		{
 			// Key 11 holds the highest level reached. Levels 1-10 belong to island 1, 11-20 to
 			// island 2 and 21-30 to island 3, so 15 reopens island 2.
-			int num = oku(11);
-			if (num > 20)
+			int gecilenBolum = oku(11);
+			if (gecilenBolum > 20)
 			{
 				bolMnOlustur(3);
 			}
-			else if (num > 10)
+			else if (gecilenBolum > 10)
 			{
 				bolMnOlustur(2);
 			}
@@ -129,101 +129,101 @@ public class BolumMap : MonoBehaviour
 		}
 		// gorNoA is the code of the last clicked button. It is cleared before dispatch so each
 		// click acts only once.
-		int num = stt.gorNoA;
+		int grvNo = stt.gorNoA;
 		stt.gorNoA = 0;
-		if (num == 0)
+		if (grvNo == 0)
 		{
 			return;
 		}
-		if (num == 101)
+		if (grvNo == 101)
 		{
 			howMnOlustur();
 		}
-		else if (num == 102)
+		else if (grvNo == 102)
 		{
 			baslat();
 		}
-		else if (num == 103)
+		else if (grvNo == 103)
 		{
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.lanrofen.attackhelicopter");
 		}
-		else if (num == 104)
+		else if (grvNo == 104)
 		{
 			sesleriAcKapa();
 		}
-		else if (num == 105)
+		else if (grvNo == 105)
 		{
 			trailerGoster(1);
 		}
-		else if (num == 106)
+		else if (grvNo == 106)
 		{
 			trailerGoster(2);
 		}
-		else if (num == 107)
+		else if (grvNo == 107)
 		{
 			trailerGoster(3);
 		}
-		else if (num == 111)
+		else if (grvNo == 111)
 		{
 			oyunuResetYap();
 		}
-		else if (num == 112)
+		else if (grvNo == 112)
 		{
 			adalarMnOlustur();
 		}
-		else if (num == 121)
+		else if (grvNo == 121)
 		{
 			nasil();
 		}
-		else if (num == 122)
+		else if (grvNo == 122)
 		{
 			girisMnOlustur();
 		}
-		else if (num == 41)
+		else if (grvNo == 41)
 		{
 			adalarMnOlustur();
 		}
-		else if (num == 51)
+		else if (grvNo == 51)
 		{
 			bolMnOlustur(1);
 		}
-		else if (num == 52)
+		else if (grvNo == 52)
 		{
 			bolMnOlustur(2);
 		}
-		else if (num == 53)
+		else if (grvNo == 53)
 		{
 			bolMnOlustur(3);
 		}
-		else if (num == 55)
+		else if (grvNo == 55)
 		{
 			girisMnOlustur();
 		}
-		else if (num == 56)
+		else if (grvNo == 56)
 		{
 			skorMnOlustur();
 		}
-		else if (num == 57)
+		else if (grvNo == 57)
 		{
 			resetMnOlustur();
 		}
-		else if (num == 61)
+		else if (grvNo == 61)
 		{
 			adalarMnOlustur();
 		}
-		else if (num == 33)
+		else if (grvNo == 33)
 		{
 			stt.ogrMod = 1;
 			stt.adaNo = 1;
 			loadingVeAdayaGit(5);
 		}
-		else if (num <= gecBolNo)
+		else if (grvNo <= gecBolNo)
 		{
-			loadingVeAdayaGit(num);
+			loadingVeAdayaGit(grvNo);
 		}
-		else if (num > 200 && num < 231)
+		else if (grvNo > 200 && grvNo < 231)
 		{
-			highscoreGoster(num - 200);
+			highscoreGoster(grvNo - 200);
 		}
 	}
 
@@ -312,7 +312,7 @@ public class BolumMap : MonoBehaviour
 			resimBoxEkle(mnGrs, 0, 0, 1.44f * Screen.width / Screen.height, 1.44f, 0);
 			nn = 350;
 			int b = -520;
-			Vector3 vector = default(Vector3);
+			Vector3 butPos = default(Vector3);
 			for (int i = 0; i < 7; i++)
 			{
 				b = -660 + i * 90;
@@ -334,39 +334,39 @@ public class BolumMap : MonoBehaviour
 				}
 				if (i == 0)
 				{
-					vector = new Vector3(460, -94, 0);
+					butPos = new Vector3(460, -94, 0);
 					b = 313;
 				}
 				else if (i == 1)
 				{
-					vector = new Vector3(338, 0, 0);
+					butPos = new Vector3(338, 0, 0);
 					b = 188;
 				}
 				else if (i == 2)
 				{
-					vector = new Vector3(-1.5f * nn, nn, 0);
+					butPos = new Vector3(-1.5f * nn, nn, 0);
 					b = 157;
 				}
 				else if (i == 3)
 				{
-					vector = new Vector3(1.6f * nn, nn, 0);
+					butPos = new Vector3(1.6f * nn, nn, 0);
 					b = 102;
 				}
 				else if (i == 4)
 				{
-					vector = new Vector3(-1.2f * nn, -320, 0);
+					butPos = new Vector3(-1.2f * nn, -320, 0);
 					b = 313;
 				}
 				else if (i == 5)
 				{
 					// Here b still holds the loop's -660 + i*90 value, so buttons 5 and 6 sit at x
 					// -210 and -120.
-					vector = new Vector3(b, -320, 0);
+					butPos = new Vector3(b, -320, 0);
 					b = 85;
 				}
 				else if (i == 6)
 				{
-					vector = new Vector3(b, -320, 0);
+					butPos = new Vector3(b, -320, 0);
 					b = 85;
 				}
 				if (i >= 7)
@@ -376,7 +376,7 @@ public class BolumMap : MonoBehaviour
 				butClcEkle(mnGrs, b, 60, i + 101, 11 + i);
 				// butClcEkle leaves the new button in obj, so the position line must follow it
 				// directly.
-				obj.localPosition = vector;
+				obj.localPosition = butPos;
 				if (i == 1)
 				{
 					((ButtonClick)obj.GetComponentInChildren(typeof(ButtonClick))).gecikme = 0;
@@ -422,9 +422,9 @@ public class BolumMap : MonoBehaviour
 			obj.localPosition = new Vector3(-nn + 2 * i * nn, -nn, 0);
 			if (i == 0)
 			{
-				Vector3 vector = ((UILabel)obj.GetComponentInChildren(typeof(UILabel))).transform.localPosition;
-				vector.x = 160;
-				((UILabel)obj.GetComponentInChildren(typeof(UILabel))).transform.localPosition = vector;
+				Vector3 labPos = ((UILabel)obj.GetComponentInChildren(typeof(UILabel))).transform.localPosition;
+				labPos.x = 160;
+				((UILabel)obj.GetComponentInChildren(typeof(UILabel))).transform.localPosition = labPos;
 				nexBt = obj;
 			}
 		}
@@ -477,13 +477,13 @@ public class BolumMap : MonoBehaviour
 			// Medal for island i comes from points above its threshold, in steps of key 50. For
 			// example, threshold 32000 with 33500 points gives 1500, which is at least 1200 and
 			// below 2400, so texture 30. A negative margin gives 28, and no medal is drawn.
-			int num = oku(60 + i) - oku(50 + i);
-			num = ((num >= 0) ? ((num >= nn) ? ((num >= nn * 2) ? 31 : 30) : 29) : 28);
-			if (num > 28)
+			int madalya = oku(60 + i) - oku(50 + i);
+			madalya = ((madalya >= 0) ? ((madalya >= nn) ? ((madalya >= nn * 2) ? 31 : 30) : 29) : 28);
+			if (madalya > 28)
 			{
 				nn = 400;
 				// Medals are parented to the island-button panel so they show and hide with it.
-				butClcEkle(mnAd3, 100, 169, 0, num);
+				butClcEkle(mnAd3, 100, 169, 0, madalya);
 				obj.localPosition = new Vector3(-2 * nn + i * nn + 124, 160, 0);
 				((BoxCollider)obj.GetComponent(typeof(BoxCollider))).size = new Vector3(0.1f, 0.1f, 0);
 			}
@@ -521,9 +521,9 @@ public class BolumMap : MonoBehaviour
 			rotation.z = 0.1f;
 			obj.rotation = rotation;
 			((UILabel)obj.GetComponentInChildren(typeof(UILabel))).text = oku(51 + b).ToString("### ###") + " Points";
-			Vector3 vector = ((UILabel)obj.GetComponentInChildren(typeof(UILabel))).transform.localPosition;
-			vector.y = -150;
-			((UILabel)obj.GetComponentInChildren(typeof(UILabel))).transform.localPosition = vector;
+			Vector3 labPos = ((UILabel)obj.GetComponentInChildren(typeof(UILabel))).transform.localPosition;
+			labPos.y = -150;
+			((UILabel)obj.GetComponentInChildren(typeof(UILabel))).transform.localPosition = labPos;
 			if (b > 0 && gecBolNo < b * 10 + 1)
 			{
 				((UIButton)obj.GetComponent(typeof(UIButton))).isEnabled = false;
@@ -573,11 +573,11 @@ public class BolumMap : MonoBehaviour
 		menuSet(mnHig);
 		butClcEkle(mnHig, 60, 60, 61, 27);
 		obj.localPosition = new Vector3(570, 350, 0);
-		int num = 400;
-		int num2 = 280;
-		int num3 = 130;
-		int num4 = 90;
-		int num5 = 38;
+		int sutunAra = 400;
+		int ustY = 280;
+		int xKay = 130;
+		int skorKay = 90;
+		int satirAra = 38;
 		for (int i = 1; i < 8; i++)
 		{
 			if (i < 2)
@@ -592,49 +592,49 @@ public class BolumMap : MonoBehaviour
 			{
 				obj = (Transform)Object.Instantiate(lab[2], Vector3.zero, Quaternion.identity);
 			}
-			((UILabel)obj.GetComponent(typeof(UILabel))).fontSize = num5;
+			((UILabel)obj.GetComponent(typeof(UILabel))).fontSize = satirAra;
 			labSet(obj, mnHig, 0, 0);
 			if (i == 1)
 			{
-				labKonTxt(0, num2 + 38, "Best Scores");
+				labKonTxt(0, ustY + 38, "Best Scores");
 				((UILabel)obj.GetComponent(typeof(UILabel))).fontSize = 42;
 			}
 			else if (i == 2)
 			{
-				bolumYaz(1, -num - num3, num2, "[0000ff]Sandy Island[-]");
+				bolumYaz(1, -sutunAra - xKay, ustY, "[0000ff]Sandy Island[-]");
 			}
 			else if (i == 3)
 			{
-				bolumYaz(11, -num3, num2, "[0000ff]Hurricane Island[-]");
+				bolumYaz(11, -xKay, ustY, "[0000ff]Hurricane Island[-]");
 			}
 			else if (i == 4)
 			{
-				bolumYaz(21, num - num3, num2, "[0000ff]Caretta Island[-]");
+				bolumYaz(21, sutunAra - xKay, ustY, "[0000ff]Caretta Island[-]");
 			}
 			else if (i == 5)
 			{
-				skorYaz(201, num4 - num - num3, num2);
+				skorYaz(201, skorKay - sutunAra - xKay, ustY);
 			}
 			else if (i == 6)
 			{
-				skorYaz(211, num4 - num3, num2);
+				skorYaz(211, skorKay - xKay, ustY);
 			}
 			else if (i == 7)
 			{
-				skorYaz(221, num4 + num - num3, num2);
+				skorYaz(221, skorKay + sutunAra - xKay, ustY);
 			}
 		}
-		int num6 = 42;
-		int num7 = -16;
-		int num8 = -16;
+		int butBoy = 42;
+		int butXKay = -16;
+		int butYKay = -16;
 		for (int i = 1; i < 11; i++)
 		{
-			butClcEkle(mnHig, num6, num6, 200 + i, 33);
-			obj.localPosition = new Vector3(num7 - num - num3, num2 + num8 - i * num5, 0);
-			butClcEkle(mnHig, num6, num6, 210 + i, 33);
-			obj.localPosition = new Vector3(num7 - num3, num2 + num8 - i * num5, 0);
-			butClcEkle(mnHig, num6, num6, 220 + i, 33);
-			obj.localPosition = new Vector3(num7 + num - num3, num2 + num8 - i * num5, 0);
+			butClcEkle(mnHig, butBoy, butBoy, 200 + i, 33);
+			obj.localPosition = new Vector3(butXKay - sutunAra - xKay, ustY + butYKay - i * satirAra, 0);
+			butClcEkle(mnHig, butBoy, butBoy, 210 + i, 33);
+			obj.localPosition = new Vector3(butXKay - xKay, ustY + butYKay - i * satirAra, 0);
+			butClcEkle(mnHig, butBoy, butBoy, 220 + i, 33);
+			obj.localPosition = new Vector3(butXKay + sutunAra - xKay, ustY + butYKay - i * satirAra, 0);
 		}
 	}
 
@@ -747,31 +747,31 @@ public class BolumMap : MonoBehaviour
 			str = str + " " + i.ToString("00") + ":\n";
 		}
 		str = str + "[0000ff]Tot:\n________________\n[000000]";
-		int num2 = oku(50);
-		int num3 = (b + 10 - 1) / 10;
-		int num4 = oku(60 + num3);
-		nn = oku(50 + num3);
+		int madalyaAra = oku(50);
+		int ada = (b + 10 - 1) / 10;
+		int adaPuan = oku(60 + ada);
+		nn = oku(50 + ada);
 		// Islands 2 and 3 show a hint only once they hold points. Island 1 always shows one.
-		if (num3 == 1 || (num3 > 1 && num4 > 0))
+		if (ada == 1 || (ada > 1 && adaPuan > 0))
 		{
-			if (num4 < nn)
+			if (adaPuan < nn)
 			{
-				if (num3 == 3)
+				if (ada == 3)
 				{
-					str = str + "You need\n[ff0000]" + (nn - num4) + "[-] Points to\ncomplete the island";
+					str = str + "You need\n[ff0000]" + (nn - adaPuan) + "[-] Points to\ncomplete the island";
 				}
 				else
 				{
-					str = str + "You need\n[ff0000]" + (nn - num4) + "[-] Points for\nthe next island";
+					str = str + "You need\n[ff0000]" + (nn - adaPuan) + "[-] Points for\nthe next island";
 				}
 			}
-			else if (num4 < nn + num2)
+			else if (adaPuan < nn + madalyaAra)
 			{
-				str = str + "You need\n[ff0000]" + (num2 + nn - num4) + "[-] Points for\nSilver Medal";
+				str = str + "You need\n[ff0000]" + (madalyaAra + nn - adaPuan) + "[-] Points for\nSilver Medal";
 			}
-			else if (num4 < nn + num2 * 2)
+			else if (adaPuan < nn + madalyaAra * 2)
 			{
-				str = str + "You need\n[ff0000]" + (2 * num2 + nn - num4) + "[-] Points for\nGold Medal";
+				str = str + "You need\n[ff0000]" + (2 * madalyaAra + nn - adaPuan) + "[-] Points for\nGold Medal";
 			}
 			else
 			{
@@ -796,8 +796,8 @@ public class BolumMap : MonoBehaviour
 			}
 		}
 		// Score keys 201, 211 and 221 map to total keys 61, 62 and 63: (211-191)/10 = 2.
-		int num2 = (b - 191) / 10;
-		nn = oku(60 + num2);
+		int ada = (b - 191) / 10;
+		nn = oku(60 + ada);
 		str = str + "[0000ff]" + nn.ToString("### ###");
 		labKonTxt(x + 132, y, str);
 	}

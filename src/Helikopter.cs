@@ -116,19 +116,19 @@ public class Helikopter
 	{
 		// Vertical lift on its own would spin the body; the tail torque added below cancels it, so
 		// it is kept separate from the applied force.
-		Vector3 vector = Vector3.up * anaPerKuvMax * Helikopter.anaPerHizi;
-		Vector3 vector2 = new Vector3(heli.transform.forward.x, 0f, heli.transform.forward.z) * Vector3.Dot(heli.transform.up, new Vector3(heli.transform.forward.x, 0f, heli.transform.forward.z)) * anaPerKuvMax * Helikopter.anaPerHizi;
+		Vector3 tork = Vector3.up * anaPerKuvMax * Helikopter.anaPerHizi;
+		Vector3 ileriItki = new Vector3(heli.transform.forward.x, 0f, heli.transform.forward.z) * Vector3.Dot(heli.transform.up, new Vector3(heli.transform.forward.x, 0f, heli.transform.forward.z)) * anaPerKuvMax * Helikopter.anaPerHizi;
 		// Thrust follows the rotor axis (heli.up), so tilting the craft turns lift into forward or
 		// sideways push. The alcal term pulls straight down at up to 60% of full thrust for a
 		// commanded descent.
-		heli.GetComponent<Rigidbody>().AddForce(heli.transform.up * anaPerKuvMax * Helikopter.anaPerHizi - Vector3.up * alcal * anaPerKuvMax * 0.6f + vector2 * 0.76f);
+		heli.GetComponent<Rigidbody>().AddForce(heli.transform.up * anaPerKuvMax * Helikopter.anaPerHizi - Vector3.up * alcal * anaPerKuvMax * 0.6f + ileriItki * 0.76f);
 		// Attitude is eased toward the pitch and roll targets, and the yaw is kept. The blend rate
 		// scales with rotor speed, so a stopped rotor cannot tilt the craft.
 		heli.rotation = Quaternion.Slerp(heli.rotation, Quaternion.Euler(ileriGeri, heli.rotation.eulerAngles.y, ikiYana), Helikopter.anaPerHizi * 0.06f);
 		// kuyPerHiziUyg is set in Update to anaPerKuvMax*h/kuyPerKuvMax + dondur. Subtracting it
 		// leaves a net yaw torque of -15000*dondur, so dondur alone steers the heading.
-		vector -= Vector3.up * kuyPerKuvMax * kuyPerHiziUyg;
-		heli.GetComponent<Rigidbody>().AddRelativeTorque(vector);
+		tork -= Vector3.up * kuyPerKuvMax * kuyPerHiziUyg;
+		heli.GetComponent<Rigidbody>().AddRelativeTorque(tork);
 	}
 
 	public virtual void Update()
@@ -226,13 +226,13 @@ public class Helikopter
 		stt.dikHiz = heli.GetComponent<Rigidbody>().velocity.y;
 		aciUp = Vector3.Angle(Vector3.up, heli.up);
 		aciFrw = 90f - Vector3.Angle(Vector3.up, heli.forward);
-		Vector3 vector = stt.hedefPos - stt.heliPos;
-		Vector2 vector2 = new Vector2(vector.x, vector.z);
-		stt.hedefAci = Vector2.Angle(vector2, new Vector2(stt.heliFwd.x, stt.heliFwd.z));
-		Vector3 vector3 = Vector3.Cross(vector2, new Vector2(stt.heliFwd.x, stt.heliFwd.z));
+		Vector3 hedefFark = stt.hedefPos - stt.heliPos;
+		Vector2 hedefYon = new Vector2(hedefFark.x, hedefFark.z);
+		stt.hedefAci = Vector2.Angle(hedefYon, new Vector2(stt.heliFwd.x, stt.heliFwd.z));
+		Vector3 capraz = Vector3.Cross(hedefYon, new Vector2(stt.heliFwd.x, stt.heliFwd.z));
 		// The sign of the cross product's z gives the side the target is on, so hedefAci is
 		// signed.
-		if (!(vector3.z <= 0f))
+		if (!(capraz.z <= 0f))
 		{
 			stt.hedefAci = 0f - stt.hedefAci;
 		}
@@ -400,15 +400,15 @@ public class Helikopter
 			stt.ucusYuksekligi += stt.gazB * 0.5f;
 			// This is the vertical part of current thrust, compared with weight (topYuk) in the
 			// rules below.
-			float num = Mathf.Cos(aciUp * Mathf.Deg2Rad) * anaPerKuvMax * Helikopter.anaPerHizi;
-			Helikopter.anaPerHizi += 0.01f * (1f - num / topYuk);
+			float dikeyItki = Mathf.Cos(aciUp * Mathf.Deg2Rad) * anaPerKuvMax * Helikopter.anaPerHizi;
+			Helikopter.anaPerHizi += 0.01f * (1f - dikeyItki / topYuk);
 			if (!(stt.ucusYuksekligi <= 0.1f))
 			{
 				if (!(stt.dikHiz <= 0.5f * (stt.ucusYuksekligi - stt.ghd)))
 				{
 					aph(-0.001f);
 				}
-				if (!(stt.ucusYuksekligi <= stt.ghd) && !(stt.dikHiz >= 0f) && !(num <= topYuk))
+				if (!(stt.ucusYuksekligi <= stt.ghd) && !(stt.dikHiz >= 0f) && !(dikeyItki <= topYuk))
 				{
 					aph(0.001f);
 				}
@@ -422,11 +422,11 @@ public class Helikopter
 				{
 					aph(0.01f);
 				}
-				if (!(stt.dikHiz <= 0f) && !(1.2f * num <= topYuk))
+				if (!(stt.dikHiz <= 0f) && !(1.2f * dikeyItki <= topYuk))
 				{
 					aph(-0.003f);
 				}
-				if (!(stt.dikHiz >= 0f) && !(num >= topYuk) && !(Helikopter.anaPerHizi >= yukKuvOrani) && !(Mathf.Abs(stt.ucusYuksekligi - stt.ghd) >= 1f))
+				if (!(stt.dikHiz >= 0f) && !(dikeyItki >= topYuk) && !(Helikopter.anaPerHizi >= yukKuvOrani) && !(Mathf.Abs(stt.ucusYuksekligi - stt.ghd) >= 1f))
 				{
 					aph(0.01f);
 				}
@@ -480,9 +480,9 @@ public class Helikopter
 			}
 			if (!(stt.dikHiz >= 0f) && stt.durum < 9)
 			{
-				Vector3 vector = heli.GetComponent<Rigidbody>().velocity;
-				vector.y -= stt.dikHiz * 0.005f;
-				heli.GetComponent<Rigidbody>().velocity = vector;
+				Vector3 hiz = heli.GetComponent<Rigidbody>().velocity;
+				hiz.y -= stt.dikHiz * 0.005f;
+				heli.GetComponent<Rigidbody>().velocity = hiz;
 			}
 			if (stt.durum > 2 && stt.gazB > 0)
 			{
@@ -496,8 +496,8 @@ public class Helikopter
 			{
 				// Outside input, the rotor eases toward the hover ratio weight/thrust, minus a
 				// small bleed, so the craft settles slowly.
-				float num = heli.GetComponent<Rigidbody>().mass * Mathf.Abs(Physics.gravity.y) / anaPerKuvMax;
-				Helikopter.anaPerHizi += (num - Helikopter.anaPerHizi) * Time.deltaTime - 0.0001f;
+				float askiOrani = heli.GetComponent<Rigidbody>().mass * Mathf.Abs(Physics.gravity.y) / anaPerKuvMax;
+				Helikopter.anaPerHizi += (askiOrani - Helikopter.anaPerHizi) * Time.deltaTime - 0.0001f;
 			}
 		}
 		if (!(Helikopter.anaPerHizi <= 1f))
@@ -789,14 +789,14 @@ public class Helikopter
 		}
 		// The easing rate toward the swing target ramps at 20 per second and is capped at
 		// 80*|salin1|.
-		float num = 80f * Mathf.Abs(salin1);
-		if (!(ivme1 >= num))
+		float ivmeSiniri = 80f * Mathf.Abs(salin1);
+		if (!(ivme1 >= ivmeSiniri))
 		{
 			ivme1 += 20f * Time.deltaTime;
 		}
-		if (!(ivme1 <= num))
+		if (!(ivme1 <= ivmeSiniri))
 		{
-			ivme1 = num;
+			ivme1 = ivmeSiniri;
 		}
 		if (!(salin1 >= 0f))
 		{

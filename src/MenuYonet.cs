@@ -6,7 +6,7 @@ public partial class MenuYonet : MonoBehaviour
 {
     private float inis;
     private float inb;
-    private float _or;
+    private float oran;
     private float xKay;
     private float yKay;
     private float canBen;
@@ -119,7 +119,7 @@ public partial class MenuYonet : MonoBehaviour
     {
         inis = 1f;
         inb = 1f;
-        _or = 0.0675f;
+        oran = 0.0675f;
         str = string.Empty;
         bord = 500;
         ipx = 5000;
@@ -355,19 +355,19 @@ public partial class MenuYonet : MonoBehaviour
         canTer = 0;
         if (stt.adaNo == 1)
         {
-            _or = 0.0794f;
+            oran = 0.0794f;
             xKay = -322f;
             yKay = -278f;
         }
         else if (stt.adaNo == 2)
         {
-            _or = 0.079f;
+            oran = 0.079f;
             xKay = -322f;
             yKay = -278f;
         }
         else if (stt.adaNo == 3)
         {
-            _or = 0.0774f;
+            oran = 0.0774f;
             xKay = -322f;
             yKay = -278f;
         }
@@ -414,14 +414,14 @@ public partial class MenuYonet : MonoBehaviour
 
     /// <summary>
     /// Projects the helicopter and target world X/Z positions onto the map image using the island's
-    /// scale _or and offsets. Only the helicopter marker is clamped to the image bounds. While
+    /// scale oran and offsets. Only the helicopter marker is clamped to the image bounds. While
     /// atesHatti is 1, the target marker swings by ±25°.
     /// </summary>
     public virtual void haritaGuncelle()
     {
         // For example, on island 1 heliPos.x = 1000 gives 1000*0.0794 - 322 = -242.6.
-        xx = stt.heliPos.x * _or + xKay;
-        yy = stt.heliPos.z * _or + yKay;
+        xx = stt.heliPos.x * oran + xKay;
+        yy = stt.heliPos.z * oran + yKay;
         if (!(xx <= 220f))
             xx = 220f;
         else if (!(xx >= - 308f))
@@ -437,8 +437,8 @@ public partial class MenuYonet : MonoBehaviour
                 heliSmg.eulerAngles.y,
                 -stt.heliRot
             );
-        xx = stt.hedefPos.x * _or + xKay;
-        yy = stt.hedefPos.z * _or + yKay;
+        xx = stt.hedefPos.x * oran + xKay;
+        yy = stt.hedefPos.z * oran + yKay;
         hblgSmg.localPosition = new Vector3(xx, yy, 0f);
         if (stt.atesHatti == 1)
             hblgSmg.eulerAngles =
@@ -1071,14 +1071,14 @@ public partial class MenuYonet : MonoBehaviour
     {
         if (ipx < 5000)
         {
-            float looksSpeed = ipx - animasOk.localPosition.x;
+            float fark = ipx - animasOk.localPosition.x;
             // A gap larger than 5000 resets the target to 0.
-            if (!(Mathf.Abs(looksSpeed) <= 5000f))
+            if (!(Mathf.Abs(fark) <= 5000f))
                 ipx = 0;
-            if (!(Mathf.Abs(looksSpeed) <= 1f))
+            if (!(Mathf.Abs(fark) <= 1f))
                 animasOk.localPosition =
                     new Vector3(
-                        animasOk.localPosition.x + looksSpeed * 0.1f,
+                        animasOk.localPosition.x + fark * 0.1f,
                         animasOk.localPosition.y,
                         animasOk.localPosition.z
                     );
@@ -1095,14 +1095,14 @@ public partial class MenuYonet : MonoBehaviour
         }
         if (ipy < 5000)
         {
-            float looksSpeed = ipy - animasOk.localPosition.y;
-            if (!(Mathf.Abs(looksSpeed) <= 5000f))
+            float fark = ipy - animasOk.localPosition.y;
+            if (!(Mathf.Abs(fark) <= 5000f))
                 ipy = 0;
-            if (!(Mathf.Abs(looksSpeed) <= 1f))
+            if (!(Mathf.Abs(fark) <= 1f))
                 animasOk.localPosition =
                     new Vector3(
                         animasOk.localPosition.x,
-                        animasOk.localPosition.y + looksSpeed * 0.1f,
+                        animasOk.localPosition.y + fark * 0.1f,
                         animasOk.localPosition.z
                     );
             else

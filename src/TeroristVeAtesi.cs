@@ -40,15 +40,15 @@ public partial class TeroristVeAtesi : MonoBehaviour
         // The smaller distance from the body or a point 1 unit lower is used, so blasts near the
         // feet also count.
         if (mesafe > Vector3.Distance(transform.position + new Vector3(0, -1, 0), stt.carpmaNok)) mesafe = Vector3.Distance(transform.position + new Vector3(0, -1, 0), stt.carpmaNok);
-        if (mesafe < stt.etkiCapi * stt.zorluk) terorisVuruldu();
-        else if (transform.parent.transform.position.y < 2) terorisVuruldu();
+        if (mesafe < stt.etkiCapi * stt.zorluk) teroristVuruldu();
+        else if (transform.parent.transform.position.y < 2) teroristVuruldu();
         
         // Each frame closes 4% of the gap to 1 unit above its start point, holding it in place
         // against pushes.
         transform.parent.transform.position = transform.parent.transform.position + 0.04f * (newPos+new Vector3(0,1,0)-transform.parent.transform.position);
     }
 
-    public void terorisVuruldu()
+    public void teroristVuruldu()
     {
        // The sentinel point marks this target slot as cleared.
        HedefYonet.hdfNok[idn] = new Vector3(-10,-10,-10);
