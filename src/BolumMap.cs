@@ -512,8 +512,7 @@ public class BolumMap : MonoBehaviour
 		mnAd3 = (Transform)Object.Instantiate(panel, Vector3.zero, Quaternion.identity);
 		menuSet(mnAd3);
 		nn = 400;
-		int b = 0;
-		for (; b < 3; b++)
+		for (int b = 0; b < 3; b++)
 		{
 			butClcEkle(mnAd3, 360, 249, b + 51, b + 1);
 			obj.localPosition = new Vector3(-nn + b * nn, 40, 0);
@@ -531,8 +530,7 @@ public class BolumMap : MonoBehaviour
 			}
 		}
 		nn = 220;
-		b = 0;
-		for (; b < 3; b++)
+		for (int b = 0; b < 3; b++)
 		{
 			butClcEkle(mnAd3, 188, 60, 55 + b, 19 + b);
 			obj.localPosition = new Vector3(-nn + b * nn, -350, 0);
@@ -685,11 +683,9 @@ public class BolumMap : MonoBehaviour
 		{
 			mnAd3.active = false;
 		}
-		int b;
 		if (mevcutsa(mnBol))
 		{
-			b = 0;
-			for (; b < 10; b++)
+			for (int b = 0; b < 10; b++)
 			{
 				butonlarSet(b);
 			}
@@ -713,8 +709,7 @@ public class BolumMap : MonoBehaviour
 			butClcEkle(mnBol, 200, 138, 41, a);
 			obj.localPosition = new Vector3(0, 0, 0);
 			butAry[10] = obj;
-			b = 0;
-			for (; b < 10; b++)
+			for (int b = 0; b < 10; b++)
 			{
 				butAryEkle(mnBol, 60 + b * 7, b);
 				// Places the ten level buttons on an ellipse 370 by 210, 0.5 radians apart.

@@ -1474,8 +1474,7 @@ public partial class MenuYonet : MonoBehaviour
             mn4 =
                 Instantiate(panel, Vector3.zero, Quaternion.identity) as Transform;
             menuTabaniYap(mn4, 0, 0, 1.3f, 0.72f, 8);
-            int i = 0;
-            for (; i < 3; i++)
+            for (int i = 0; i < 3; i++)
             {
                 butClcEkle(mn4, 100f, i + 71, i + 13);
                 obj.localPosition =
@@ -1486,8 +1485,7 @@ public partial class MenuYonet : MonoBehaviour
                     );
                 ((ButtonClick) obj.GetComponentInChildren(typeof(ButtonClick))).gecikme = 0;
             }
-            i = 0;
-            for (; i < 4; i++)
+            for (int i = 0; i < 4; i++)
             {
                 butClcEkle(mn4, 70f, i + 11, i + 17);
                 obj.localPosition =
@@ -1500,8 +1498,7 @@ public partial class MenuYonet : MonoBehaviour
                     if (SistemYonet.bakMod == 3)
                         ((UIButton) obj.GetComponent(typeof(UIButton))).isEnabled = false;
             }
-            i = 0;
-            for (; i < 4; i++)
+            for (int i = 0; i < 4; i++)
             {
                 butClcEkle(mn4, 70f, i + 21, 24);
                 obj.localPosition =
@@ -1574,8 +1571,7 @@ public partial class MenuYonet : MonoBehaviour
         xx = 240f;
         yy = 54f;
         gn = 70;
-        int i = 1;
-        for (; i < 9; i++)
+        for (int i = 1; i < 9; i++)
         {
             if (i < 2)
                 obj = Instantiate(lab[3], Vector3.zero, Quaternion.identity) as Transform;
@@ -1618,11 +1614,9 @@ public partial class MenuYonet : MonoBehaviour
             }
         }
         oynananiKaydet();
-        int a = 0;
-        i = 0;
-        for (; i < 4; i++)
+        for (int i = 0; i < 4; i++)
         {
-            a = i + 13;
+            int a = i + 13;
             if (i == 2)
                 a = 16;
             else if (i == 3)
@@ -1685,8 +1679,7 @@ public partial class MenuYonet : MonoBehaviour
     public virtual void skorYaz(int b, int x, float y)
     {
         str = "   \n";
-        int i = b;
-        for (; i < b + 10; i++)
+        for (int i = b; i < b + 10; i++)
             if (oku(i) > 0)
                 if (i - 200 == blmNo)
                     str = str + "[007000]" + oku(i).ToString("### ###") + "[-]\n";
@@ -1695,8 +1688,7 @@ public partial class MenuYonet : MonoBehaviour
             else
                 str = str + "---\n";
         int o = 0;
-        i = b;
-        for (; i < b + 10; i++)
+        for (int i = b; i < b + 10; i++)
             if (oku(i) > 0)
                 o = o + oku(i);
         str = str + "[0000ff]" + o.ToString("### ###");
@@ -1761,8 +1753,7 @@ public partial class MenuYonet : MonoBehaviour
     {
         mn8 = Instantiate(panel, Vector3.zero, Quaternion.identity) as Transform;
         menuTabaniYap(mn8, 0, 0, 1.2f, 1.07f, 8);
-        int i = 0;
-        for (; i < 2; i++)
+        for (int i = 0; i < 2; i++)
         {
             butClcEkle(mn8, 70, i + 63, i + 2);
             obj.localPosition =
@@ -1777,8 +1768,7 @@ public partial class MenuYonet : MonoBehaviour
             obj.name = "grvBut" + (i + 1);
         }
         int x = - 300;
-        i = 1;
-        for (; i < 6; i++)
+        for (int i = 1; i < 6; i++)
         {
             if (i == 1)
                 obj = Instantiate(lab[7], Vector3.zero, Quaternion.identity) as Transform;
